@@ -612,9 +612,7 @@ public class @GUI_elementi : UnityEngine.MonoBehaviour
 												UnityEngine.MonoBehaviour.print("here1");
 												this.tut.enabled = true;
 												tutorial.page = 38;
-												// This writes the key "Page", while the checks above
-												// read "page".
-												UnityEngine.PlayerPrefs.SetInt("Page", 38);
+												UnityEngine.PlayerPrefs.SetInt("page", 38);
 											}
 											else
 											{

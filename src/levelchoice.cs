@@ -61,9 +61,8 @@ public class levelchoice : MonoBehaviour {
 			GUI.DrawTexture(choice_left_rect, choice2);
 			
 			Event e = Event.current;
-    		// Going down is allowed only while levelCount is at most lvlnumber; with fewer scenes
-    		// than the number this stops any decrement.
-    		if(e.button == 0 && e.isMouse && (once == 0) && (Application.levelCount <= lvlnumber)) {
+    		// Going down stops at 1.
+    		if(e.button == 0 && e.isMouse && (once == 0) && (1 < lvlnumber)) {
 				once = 1;
 				StartCoroutine(wait_count());
 				lvlnumber--;

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 [System.Serializable]
-public class batuts_old : MonoBehaviour
+public class batuts : MonoBehaviour
 {
 	[System.NonSerialized]
 	public static int bankingPlus = 1;

@@ -1,0 +1,36 @@
+// Scene 0 "start": the title with Play, Records and Exit, its loading picture, and the challenge
+// starter that the game keeps over every later scene.
+using System;
+using System.Linq;
+using UnityEngine;
+
+public static partial class Scenes
+{
+	// The eleven challenge texts, short and plain.
+	static readonly string[] ChallengeTexts =
+	{
+		"Pick up the diamond", "Pop a balloon", "Pop balloons in one shot", "Break boxes", "Wait before the first shot",
+		"Pop a clown", "Hit something with every shot", "Use no rose", "Bounce on a trampoline", "Fly a long time", "Pop every balloon"
+	};
+
+	static void Title()
+	{
+		Build.Cam("Main Camera", new Vector3(0, 1, -10), Vector3.zero);
+
+		GameObject menu = Build.Obj("menu", Vector3.zero);
+		start_buttons2 buttons = menu.AddComponent<start_buttons2>();
+		buttons.fons = Build.Tex("title");
+		loading load = menu.AddComponent<loading>();
+		load.levelLS = Build.Tex("loading");
+		load.enabled = false;
+
+		GameObject starter = Build.Obj("achiStarter", Vector3.zero);
+		achiStarter achi = starter.AddComponent<achiStarter>();
+		achi.achiStrings = ChallengeTexts;
+		// One challenge number (1..11) per level slot, in turn.
+		achi.levelStrings = Enumerable.Range(0, 112).Select(i => i % 11 + 1).ToArray();
+		foreach (Type t in new[] { typeof(achi01), typeof(achi02), typeof(achi03), typeof(achi04), typeof(achi05), typeof(achi06),
+			typeof(achi07), typeof(achi08), typeof(achi09), typeof(achi10), typeof(achi11) })
+			((Behaviour)starter.AddComponent(t)).enabled = false;
+	}
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Turning state of the pipe in RoteTrubu: not turning, turning left or turning right.
+/// </summary>
+public enum Rotee
+{
+	none,
+	left,
+	right
+}
