@@ -101,6 +101,18 @@ public static class Build
 	public static AudioClip Clip(string name, float length = 0.5f) { return new AudioClip(name, length); }
 	public static GUIStyle Style() { return new GUIStyle(); }
 
+	// The tutorial notebook with room for its 76 tips; the scene's own objects are set by its builder.
+	public static tutorial Tutorial(Transform parent = null)
+	{
+		tutorial t = Obj("tutorial", Vector3.zero, parent).AddComponent<tutorial>();
+		t.text = new string[76];
+		t.Symbol = new Texture2D[76];
+		t.arrows = Texs("arrow", 4);
+		t.book = Tex("book");
+		t.arrow = Tex("arrow");
+		return t;
+	}
+
 	// A script added to a new object, for scripts that sit alone.
 	public static T Alone<T>(string name, Transform parent = null) where T : Component
 	{

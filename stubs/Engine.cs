@@ -351,6 +351,7 @@ namespace UnityEngine
 			foreach (Animation a in Live<Animation>()) a.Advance(Time.deltaTime);
 			foreach (AudioSource a in Live<AudioSource>()) a.Advance(Time.deltaTime);
 			Each("Update");
+			foreach (Animation a in Live<Animation>()) a.Sample();
 			RunCoroutines(false);
 			Each("LateUpdate");
 			GUI.RunFrame();

@@ -117,6 +117,8 @@ namespace UnityEngine
 		public WrapMode wrapMode;
 		public AnimationBlendMode blendMode;
 		public float time { get { return normalizedTime * length; } set { normalizedTime = value / length; } }
+		// The clip's curves, given by the host's scene data: poses the objects for a normalized time.
+		public Action<float> curve;
 	}
 
 	// One state per clip name, made on first use; a playing state moves by speed x deltaTime over a 1 s clip.
@@ -144,7 +146,6 @@ namespace UnityEngine
 			AnimationState s = this[name];
 			foreach (AnimationState o in states.Values)
 				if (o != s && (mode == PlayMode.StopAll || o.layer == s.layer)) o.enabled = false;
-			if (!s.enabled) s.normalizedTime = s.speed < 0 ? 1 : 0;
 			s.enabled = true;
 			return true;
 		}
@@ -156,16 +157,20 @@ namespace UnityEngine
 		public bool IsPlaying(string name) { AnimationState s; return states.TryGetValue(name, out s) && s.enabled; }
 		public bool isPlaying { get { return states.Values.Any(s => s.enabled); } }
 
+		// Time runs on in a looping or clamped state; a state that plays once stops and rewinds at its end.
 		internal void Advance(float dt)
 		{
 			foreach (AnimationState s in states.Values.Where(s => s.enabled).ToList())
 			{
 				s.normalizedTime += s.speed * dt / s.length;
 				WrapMode w = s.wrapMode == WrapMode.Default ? wrapMode : s.wrapMode;
-				if (w == WrapMode.Loop || w == WrapMode.PingPong) s.normalizedTime = Mathf.Repeat(s.normalizedTime, 1);
-				else if (w == WrapMode.ClampForever) s.normalizedTime = Mathf.Clamp01(s.normalizedTime);
-				else if (s.normalizedTime > 1 || s.normalizedTime < 0) { s.enabled = false; s.normalizedTime = 0; }
+				if ((w == WrapMode.Once || w == WrapMode.Default) && (s.normalizedTime > 1 || s.normalizedTime < 0)) { s.enabled = false; s.normalizedTime = 0; }
 			}
+		}
+
+		internal void Sample()
+		{
+			foreach (AnimationState s in states.Values.Where(s => s.enabled && s.curve != null).ToList()) s.curve(s.normalizedTime);
 		}
 
 		internal override Component CloneComponent()
@@ -174,7 +179,7 @@ namespace UnityEngine
 			a.states = states.ToDictionary(p => p.Key, p => new AnimationState
 			{
 				name = p.Value.name, speed = p.Value.speed, normalizedTime = p.Value.normalizedTime, length = p.Value.length,
-				layer = p.Value.layer, weight = p.Value.weight, enabled = p.Value.enabled, wrapMode = p.Value.wrapMode, blendMode = p.Value.blendMode
+				layer = p.Value.layer, weight = p.Value.weight, enabled = p.Value.enabled, wrapMode = p.Value.wrapMode, blendMode = p.Value.blendMode, curve = p.Value.curve
 			});
 			return a;
 		}
