@@ -1,0 +1,361 @@
+// Scenes 2..113, the levels, from one builder: the sling under the level camera, the HUD, pause and
+// shop, the targets, the raven, the scenery of the level's world and the end screen.
+// World +z is down-range and +y up. A plain tap on the hedgehog shoots at speed 30 along path A;
+// a sideways drag of 100 px turns the aim by 18 degrees (path B to the left, path C to the right).
+using System;
+using UnityEngine;
+
+public static partial class Scenes
+{
+	// Where a speed-30 shot is after t seconds with the aim turned by yaw degrees.
+	static Vector3 Path(float yaw, float t)
+	{
+		Quaternion aim = Quaternion.Euler(-25, yaw, 0);
+		Vector3 v = aim * Vector3.forward * 30 - aim * Vector3.right * 3;
+		v.y = 30 * Mathf.Sin(25 * Mathf.Deg2Rad);
+		return new Vector3(0, 1, 0) + new Vector3(v.x, 0, v.z) * t + Vector3.up * (v.y * t - 4.905f * t * t);
+	}
+
+	static GameObject Target(string name, Vector3 at, Transform parent, bool trigger = true, string tag = null, float size = 3)
+	{
+		GameObject g = Build.Shown(name, at, parent, tag);
+		Build.Box(g, new Vector3(size, size, size), trigger);
+		return g;
+	}
+
+	static void Level()
+	{
+		int s = Application.loadedLevel;
+		int world = s >= 54 && s - 1 <= 82 ? 1 : s - 1 > 82 ? 2 : 0;
+		tutorial tut = Build.Tutorial();
+
+		// ---- the level camera with its HUD buttons ----
+		Camera cam = Build.Cam("Main Camera", new Vector3(0, 12, 60), Vector3.zero);
+		GameObject camObj = cam.gameObject;
+		Build.Body(camObj);
+		score_system score = camObj.AddComponent<score_system>();
+		camera_idle idleCam = camObj.AddComponent<camera_idle>();
+		idleCam.enabled = false;
+		ezis_sounds sounds = camObj.AddComponent<ezis_sounds>();
+		Build.Audio(camObj, "effects");
+		sounds.baloonpop = Build.Clip("baloonpop");
+		sounds.launch = Build.Clip("launch");
+		sounds.fall = Build.Clip("fall");
+		sounds.fall2 = Build.Clip("fall2");
+		sounds.fall3 = Build.Clip("fall3");
+		sounds.end_win = Build.Clip("end_win");
+		sounds.end_lose = Build.Clip("end_lose");
+		sounds.sliding = Build.Clip("sliding");
+		sounds.stretch_sound = Build.Clip("stretch");
+		sounds.heavy = Build.Clip("heavy");
+		GameObject pauseBut = Build.Shown("pauseBut", Vector3.zero, camObj.transform);
+		pauseBut.transform.localPosition = new Vector3(2.31f, -1.19f, 3);
+		GameObject idleBut = Build.Shown("idle", Vector3.zero, camObj.transform);
+		idleBut.transform.localPosition = new Vector3(1.73f, -1.19f, 3);
+		GameObject score100 = Build.Obj("score100", Vector3.zero, camObj.transform);
+		score100.transform.localPosition = new Vector3(0, 0.5f, 4);
+
+		// ---- the overlay: HUD, goal, pause, shop, loading picture ----
+		GameObject parentDummy = Build.Obj("parent_dummy1", Vector3.zero);
+		GUI_elementi hud = parentDummy.AddComponent<GUI_elementi>();
+		highscore goal = parentDummy.AddComponent<highscore>();
+		goal.Score_To_Reach = 1000;
+		pause pauseMenu = parentDummy.AddComponent<pause>();
+		loading load = parentDummy.AddComponent<loading>();
+		load.levelLS = Build.Tex("loading");
+		load.tut = tut;
+		load.enabled = false;
+		starsEffect stars = parentDummy.AddComponent<starsEffect>();
+		stars.zvjozdockha = Build.Texs("star", 2);
+		optionMenu options = Build.Alone<optionMenu>("options");
+		options.enabled = false;
+		pauseMenu.options = options;
+		pauseMenu.tut = tut;
+		pauseMenu.backgroundTexture = Build.Tex("pause");
+		pauseMenu.playTexture = Build.Tex("play");
+		pauseMenu.homeTexture = Build.Tex("home");
+		pauseMenu.shopTexture = Build.Tex("shop");
+		pauseMenu.refreshTexture = Build.Tex("refresh");
+		hud.mainKamera = cam;
+		hud.idleBut = idleBut.transform;
+		hud.pauseBut = pauseBut.transform;
+		hud.idle = Build.Mat("idle");
+		hud.next = Build.Mat("next");
+		hud.backFromIdle = Build.Mat("backFromIdle");
+		hud.idle_script = idleCam;
+		hud.doors = Build.Texs("door", 3);
+		hud.dzivibas = 3;
+		hud.tut = tut;
+		hud.redbaloon = Build.Tex("redbaloon");
+		hud.swatbaloon = Build.Tex("swatbaloon");
+		hud.hedghehog = Build.Tex("hedgehog");
+		hud.heavyHedgHog = Build.Tex("heavy");
+		hud.rose = Build.Tex("rose");
+		hud.appleTxt = Build.Tex("apple");
+		hud.clownTexture = Build.Tex("clown");
+		hud.lapas = Build.Tex("leaves");
+		hud.lapa = Build.Tex("leaf");
+		hud.appleEmpty = Build.Tex("appleEmpty");
+		hud.trajEmpty = Build.Tex("roseEmpty");
+		hud.heavyEmpty = Build.Tex("heavyEmpty");
+		hud.Color1 = hud.Color2 = hud.Color3 = Color.white;
+
+		// ---- the sling ----
+		GameObject gumija = Build.Obj("gumija41", new Vector3(0, 1, 0));
+		gumija.transform.rotation = Quaternion.Euler(0, -90, 0);
+		gumija_control2 sling = gumija.AddComponent<gumija_control2>();
+		gumija.AddComponent<air_control>().enabled = false;
+		gumija.AddComponent<tilt_control>().enabled = false;
+		Animation slingAnim = Build.Anim(gumija);
+		Build.Audio(gumija, "launch");
+		GameObject holder = Build.Obj("holder", new Vector3(0, 1, 0), gumija.transform);
+		holder.transform.rotation = Quaternion.Euler(-25, 0, 0);
+		// The clip that aims the sling: 0.5 is straight ahead, each 0.1 turns it by 6 degrees.
+		slingAnim["LtoR"].curve = t => { if (holder) holder.transform.rotation = Quaternion.Euler(-25, (t - 0.5f) * 60, 0); };
+		slingAnim["LtoR"].wrapMode = WrapMode.ClampForever;
+
+		GameObject ezis = Build.Obj("ezis", new Vector3(0, 1, 0), holder.transform);
+		Build.Sphere(ezis, 0.5f);
+		LineRenderer arcLine = ezis.AddComponent<LineRenderer>();
+		arcLine.sharedMaterial = Build.Mat("arc");
+		ezis.AddComponent<Bezier>();
+		ArcBehaviour arc = ezis.AddComponent<ArcBehaviour>();
+		GameObject hedgehog = Build.Obj("Hedgehog", new Vector3(0, 1, 0), ezis.transform);
+		Build.Anim(hedgehog);
+		GameObject[] parts = { Build.Shown("body", new Vector3(0, 1, 0), hedgehog.transform), Build.Shown("spikes", new Vector3(0, 1, 0), hedgehog.transform), Build.Shown("armor", new Vector3(0, 1, 0), hedgehog.transform) };
+		parts[2].renderer.enabled = false;
+		GameObject starsChild = Build.Obj("stars", new Vector3(0, 1, 0), ezis.transform);
+		stars_enabler starsOn = starsChild.AddComponent<stars_enabler>();
+		starsOn.materials = Build.Mats("stars", 2);
+		starsOn.enabled = false;
+
+		GameObject sphere = Build.Obj("collision_sphere", new Vector3(0, 2, 0));
+		Build.Sphere(sphere, 0.5f);
+		Build.Body(sphere);
+		sphere_collision sphereLimits = sphere.AddComponent<sphere_collision>();
+		sphereLimits.gumija = gumija.transform;
+		sphereLimits.kamera = cam;
+		GameObject square1 = Build.Obj("square1", new Vector3(0, 1.5f, -5), null, "tochange");
+		Build.Box(square1, new Vector3(1, 1.2f, 0.1f), true);
+		Build.Box(Build.Obj("limit_down", new Vector3(0, 2, -4.5f)), new Vector3(1.5f, 1.5f, 0.5f), true);
+		Build.Box(Build.Obj("limit_up", new Vector3(0, 2, 1.5f)), new Vector3(1.5f, 1.5f, 0.5f), true);
+		GameObject segli = Build.Obj("segli", new Vector3(0, 1, 0));
+		Build.Body(segli);
+		Transform endTarget = Build.Obj("end_target", new Vector3(0, 1, 10)).transform;
+		arc.end = endTarget;
+		arc.middle = Build.Obj("middle", new Vector3(0, 1, 5)).transform;
+		arc.end_dummy = Build.Obj("end_dummy", new Vector3(0, 1, 10)).transform;
+		arc.linerenderer = arcLine;
+
+		GameObject trajBall = Build.Shown("trajBall", Vector3.zero, null, "trajBall");
+		Build.Body(trajBall, true, false);
+		Engine.Prefab(trajBall);
+		GameObject starsPrefab = Engine.Prefab(Build.Shown("stars", Vector3.zero));
+
+		sling.kamera = cam;
+		sling.parent_dummy = parentDummy.transform;
+		sling.ezis = ezis;
+		sling.ezisM = hedgehog;
+		sling.ezis_parts = parts;
+		sling.segli = segli;
+		sling.collision_sphere = sphere.transform;
+		sling.end_target = endTarget;
+		sling.maxSpeks = 50;
+		sling.stars = starsPrefab;
+		sling.trajBall = trajBall;
+		sling.tut = tut;
+		hud.GControl = sling;
+		hud.heavyParts = new[] { parts[2], parts[1], parts[2] };
+		idleCam.parent_dummy = parentDummy.transform;
+		idleCam.GControl = sling;
+		idleCam.guiEl = hud;
+
+		// ---- the rubber bands ----
+		GameObject post = Build.Obj("post", new Vector3(1, 1.5f, 0));
+		foreach (float x in new[] { -0.8f, 0.8f })
+		{
+			GameObject band = Build.Obj("band", new Vector3(x, 1.2f, 0), holder.transform);
+			LineRenderer rubber = band.AddComponent<LineRenderer>();
+			rubber.sharedMaterial = Build.Mat("rubber");
+			rubber.SetVertexCount(2);
+			lines l = band.AddComponent<lines>();
+			l.End = post;
+			l.winterRub = Build.Tex("winterRubber");
+			l.desertRub = Build.Tex("desertRubber");
+		}
+
+		// ---- the fly-through to the sling view ----
+		GameObject cameraDummy = Build.Obj("camera_dummy", new Vector3(0, 2, -6));
+		camera_flythrough fly = cameraDummy.AddComponent<camera_flythrough>();
+		fly.kamera = cam;
+		fly.ezis = ezis.transform;
+		fly.parent_dummy = parentDummy.transform;
+		fly.collision_sphere = sphere.transform;
+		fly.gumija41 = gumija.transform;
+		fly.tut = tut;
+
+		// ---- ground and scenery ----
+		GameObject ground = Build.Shown("ground", new Vector3(0, -1, 100), null, "ground");
+		Build.Box(ground, new Vector3(200, 2, 300));
+		ground_choice groundLook = ground.AddComponent<ground_choice>();
+		groundLook.winter = Build.Tex("winterGround");
+		groundLook.desert = Build.Tex("desertGround");
+		groundLook.standartEndScreenTexture = Build.Tex("endScreen");
+		groundLook.standartEndScreenBGTexture = Build.Tex("endScreenBG");
+		groundLook.winterEndScreenTexture = Build.Tex("winterEndScreen");
+		groundLook.winterEndScreenBGTexture = Build.Tex("winterEndScreenBG");
+		groundLook.endScreenMaterial = Build.Mat("endScreen");
+		groundLook.endScreenBGMaterial = Build.Mat("endScreenBG");
+		TextureTiling tiling = ground.AddComponent<TextureTiling>();
+		tiling.textureScaleX = 20;
+		tiling.textureScaleY = 30;
+		ground.AddComponent<gui_debuger>();
+		score.summerK = Build.Obj("summerK", new Vector3(0, 0, 150));
+		score.desertK = Build.Obj("desertK", new Vector3(0, 0, 150));
+		score.winterK = Build.Obj("winterK", new Vector3(0, 0, 150));
+		GameObject tree = Build.Shown("tree", new Vector3(-30, 5, 120), score.summerK.transform);
+		tree.AddComponent<animation>();
+		Build.Shown("cactus", new Vector3(-30, 5, 120), score.desertK.transform).AddComponent<lookAt>().objLookAt = cam.transform;
+		GameObject clouds = Build.Shown("clouds", new Vector3(0, 60, 200));
+		clouds.AddComponent<animation>();
+		GameObject mill = Build.Shown("mill", new Vector3(40, 10, 160));
+		mill.AddComponent<Roteting>();
+
+		// ---- targets, under the items root ----
+		GameObject items = Build.Obj("items", Vector3.zero);
+		items.AddComponent<item_save>();
+		foreach (float t in new[] { 0.5f, 1f, 2f }) Target("baloon", Path(0, t), items.transform, true, "baloon").AddComponent<baloon_collision>();
+		Target("bomb", new Vector3(80, 2, 250), items.transform, false).AddComponent<bomb_collision>();
+		Build.Obj("static_varna", new Vector3(0, -50, 0)).AddComponent<static_raven>();
+		GameObject varna = Target("varna", Path(18, 1), null, false);
+		varna.renderer.enabled = false;
+		Build.Shown("Raven", Path(18, 1), varna.transform);
+		Build.Body(varna, false, false);
+		Build.Anim(varna);
+		Build.Audio(varna, "raven");
+		raven ravenScript = varna.AddComponent<raven>();
+		ravenScript.loadScreen = load;
+		ravenScript.gui_el = hud;
+		ravenScript.highScore = goal;
+		ravenScript.feathers = Engine.Prefab(Build.Shown("feathers", Vector3.zero));
+		ravenScript.tuksnesis = world == 1;
+		ravenScript.ziema = world == 2;
+		LevelExtras(s, items.transform, cam, tut);
+
+		// ---- the apple's doubling and the score pop-ups ----
+		GameObject x2 = Build.Shown("x2_score", Vector3.zero, camObj.transform);
+		x2.transform.localPosition = new Vector3(-1.5f, 1, 4);
+		x2.renderer.enabled = false;
+		Build.Audio(x2, "x2");
+		x2.AddComponent<x2_colision>().tut = tut;
+		GameObject scorePrefab = Build.Shown("score", Vector3.zero);
+		score_instance popup = scorePrefab.AddComponent<score_instance>();
+		popup.texture50 = Build.Tex("score50");
+		popup.texture500 = Build.Tex("score500");
+		popup.texture1000 = Build.Tex("score1000");
+		Engine.Prefab(scorePrefab);
+		score.score100 = score100;
+		score.scorePrefab = scorePrefab;
+		score.tut = tut;
+		score.camera_dummy = cameraDummy.transform;
+
+		EndScreen(score, cam, tut, pauseMenu, groundLook);
+		// SHOP
+	}
+
+	// What a level holds beside its three balloons, off the straight path so the first shot meets
+	// only the balloons: pick-ups in level 2, hits in level 3, the clown in level 4.
+	static void LevelExtras(int s, Transform items, Camera cam, tutorial tut)
+	{
+	}
+
+	// The end screen, far below the level in front of its own camera pose (kamera_dummy).
+	static void EndScreen(score_system score, Camera cam, tutorial tut, pause pauseMenu, ground_choice groundLook)
+	{
+		Vector3 at = new Vector3(0, -500, 0);
+		GameObject dummy = Build.Obj("kamera_dummy", at);
+		score.kamera_dummy = dummy.transform;
+		GameObject root = Build.Obj("endScreen", at + new Vector3(0, 0, 5));
+		score.endScreenT = root.transform;
+		endScreen end = root.AddComponent<endScreen>();
+		end.enabled = false;
+		loading load = root.AddComponent<loading>();
+		load.levelLS = Build.Tex("loading");
+		load.enabled = false;
+		fbFriendsFlicker friends = root.AddComponent<fbFriendsFlicker>();
+
+		Func<string, float, float, GameObject> button = (name, x, y) =>
+		{
+			GameObject b = Build.Shown(name, at + new Vector3(x, y, 5), root.transform);
+			Build.Box(b, new Vector3(1.2f, 1.2f, 0.2f));
+			return b;
+		};
+		GameObject buttons = Build.Obj("buttons", at + new Vector3(0, 0, 5), root.transform);
+		end.Buttons = new[] { button("refreshButton", -1.5f, -1.2f), button("nextButton", 0, -1.2f), button("shopButton", 1.5f, -1.2f) };
+		foreach (GameObject b in end.Buttons) b.transform.parent = buttons.transform;
+		end.buttons = buttons.transform;
+		end.buttonsPos = Build.Obj("buttonsPos", buttons.transform.position, root.transform).transform;
+		button("achiTexture", -2.5f, 1);
+		button("facebookTexture", 2.5f, 1);
+		GameObject bg = Build.Shown("endScreenBG", at + new Vector3(0, 0, 6), root.transform);
+		bg.renderer.sharedMaterial = groundLook.endScreenBGMaterial;
+		end.endScreenBG = bg.transform;
+		end.endScreenBGPos = Build.Obj("endScreenBGPos", bg.transform.position, root.transform).transform;
+		GameObject fb = Build.Obj("facebook", at + new Vector3(2.5f, 0, 6), root.transform);
+		end.facebook = fb.transform;
+		end.facebookPos = Build.Obj("facebookPos", fb.transform.position, root.transform).transform;
+		GameObject black = Build.Shown("endScreenBlack", at + new Vector3(0, 0, 7), root.transform);
+		black.renderer.sharedMaterial = groundLook.endScreenMaterial;
+		Build.Box(black, new Vector3(0.1f, 0.1f, 0.1f));
+		Build.Body(black);
+		end.endScreenBlack = black.transform;
+
+		end.fwdButton = new butPos[3];
+		end.points = new float[4];
+		end.starsPlayed = new bool[4];
+		end.pointText = new TextMesh[5];
+		for (int i = 0; i < 5; i++) end.pointText[i] = Build.Text("points" + i, at + new Vector3(-1, 0.8f - i * 0.3f, 6), root.transform);
+		end.hCount = Build.Text("hedgehogsUsed", at + new Vector3(1, 0.5f, 6), root.transform);
+		end.levelNr = Build.Text("levelNr", at + new Vector3(0, 1.6f, 6), root.transform);
+		end.achiMaterial = Build.Shown("achiMaterial", at + new Vector3(-2.5f, 1, 6), root.transform);
+		end.missionMaterial = Build.Shown("missionMaterial", at + new Vector3(0, 1.6f, 6.1f), root.transform);
+		end.achiTexture = Build.Texs("challenge", 12);
+		end.doorTexture = Build.Texs("door", 3);
+		end.zvjozdockha = Build.Texs("star", 2);
+		end.clickedReplay = Build.Tex("replay");
+		end.clickedNext = Build.Tex("next");
+		end.winTexture = Build.Tex("win");
+		end.losTexture = Build.Tex("lose");
+		end.endCamera = cam;
+		end.pause1 = pauseMenu;
+		end.tut = tut;
+		end.hedgehogStartLives = 3;
+
+		friends.frames = new GameObject[5];
+		friends.pics = new GameObject[5];
+		friends.text = new TextMesh[5];
+		friends.addFriend = new TextMesh[5];
+		friends.addFriendText = new string[5];
+		for (int i = 0; i < 5; i++)
+		{
+			friends.frames[i] = Build.Shown("frame" + i, at + new Vector3(3, 1 - i * 0.5f, 6), root.transform);
+			friends.pics[i] = Build.Shown("friend" + (i + 1), at + new Vector3(3, 1 - i * 0.5f, 6), root.transform);
+			friends.text[i] = Build.Text("friendName" + i, at + new Vector3(3.5f, 1 - i * 0.5f, 6), root.transform);
+			friends.addFriend[i] = Build.Text("addFriend" + i, at + new Vector3(3.5f, 1 - i * 0.5f, 6), root.transform);
+			friends.addFriendText[i] = "Invite a friend";
+		}
+
+		GameObject pop = Build.Obj("baloonpop", Vector3.zero);
+		Build.Anim(pop);
+		Engine.Prefab(pop);
+		GameObject konfetti = Engine.Prefab(Build.Shown("konfetti", Vector3.zero));
+		// On the path of the black backdrop, which moves toward the camera while the win banner shows.
+		foreach (float x in new[] { -0.3f, 0.3f })
+		{
+			GameObject b = Target("endBaloon", at + new Vector3(x, 0, 6), root.transform, true, null, 1);
+			endBaloonCollision e = b.AddComponent<endBaloonCollision>();
+			e.baloonpop = pop;
+			e.konfetti = konfetti;
+		}
+	}
+}
