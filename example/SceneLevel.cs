@@ -7,12 +7,13 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-	// Where a speed-30 shot is after t seconds with the aim turned by yaw degrees.
-	static Vector3 Path(float yaw, float t)
+	// Where a shot is after t seconds with the aim turned by yaw degrees, at speed 30 (a tap) or 50
+	// (a full pull).
+	static Vector3 Path(float yaw, float t, float speed = 30)
 	{
 		Quaternion aim = Quaternion.Euler(-25, yaw, 0);
-		Vector3 v = aim * Vector3.forward * 30 - aim * Vector3.right * 3;
-		v.y = 30 * Mathf.Sin(25 * Mathf.Deg2Rad);
+		Vector3 v = aim * Vector3.forward * speed - aim * Vector3.right * speed / 10;
+		v.y = speed * Mathf.Sin(25 * Mathf.Deg2Rad);
 		return new Vector3(0, 1, 0) + new Vector3(v.x, 0, v.z) * t + Vector3.up * (v.y * t - 4.905f * t * t);
 	}
 
@@ -259,103 +260,84 @@ public static partial class Scenes
 		score.tut = tut;
 		score.camera_dummy = cameraDummy.transform;
 
-		EndScreen(score, cam, tut, pauseMenu, groundLook);
-		// SHOP
+		shop levelShop = Shop(parentDummy, cam, tut);
+		levelShop.endScr = EndScreen(score, cam, tut, pauseMenu, groundLook);
+		levelShop.endScr.shopp = levelShop;
 	}
 
-	// What a level holds beside its three balloons, off the straight path so the first shot meets
-	// only the balloons: pick-ups in level 2, hits in level 3, the clown in level 4.
+	// What a level holds beside its three balloons, off their path: in level 1 the pick-ups to the
+	// left and the props for a full pull; in level 2 a swat balloon, the bottles to the left and the
+	// clown for a full pull; in level 3 a bomb to the left; a snowman to the left in winter.
 	static void LevelExtras(int s, Transform items, Camera cam, tutorial tut)
 	{
-	}
-
-	// The end screen, far below the level in front of its own camera pose (kamera_dummy).
-	static void EndScreen(score_system score, Camera cam, tutorial tut, pause pauseMenu, ground_choice groundLook)
-	{
-		Vector3 at = new Vector3(0, -500, 0);
-		GameObject dummy = Build.Obj("kamera_dummy", at);
-		score.kamera_dummy = dummy.transform;
-		GameObject root = Build.Obj("endScreen", at + new Vector3(0, 0, 5));
-		score.endScreenT = root.transform;
-		endScreen end = root.AddComponent<endScreen>();
-		end.enabled = false;
-		loading load = root.AddComponent<loading>();
-		load.levelLS = Build.Tex("loading");
-		load.enabled = false;
-		fbFriendsFlicker friends = root.AddComponent<fbFriendsFlicker>();
-
-		Func<string, float, float, GameObject> button = (name, x, y) =>
+		if (s == 2)
 		{
-			GameObject b = Build.Shown(name, at + new Vector3(x, y, 5), root.transform);
-			Build.Box(b, new Vector3(1.2f, 1.2f, 0.2f));
-			return b;
-		};
-		GameObject buttons = Build.Obj("buttons", at + new Vector3(0, 0, 5), root.transform);
-		end.Buttons = new[] { button("refreshButton", -1.5f, -1.2f), button("nextButton", 0, -1.2f), button("shopButton", 1.5f, -1.2f) };
-		foreach (GameObject b in end.Buttons) b.transform.parent = buttons.transform;
-		end.buttons = buttons.transform;
-		end.buttonsPos = Build.Obj("buttonsPos", buttons.transform.position, root.transform).transform;
-		button("achiTexture", -2.5f, 1);
-		button("facebookTexture", 2.5f, 1);
-		GameObject bg = Build.Shown("endScreenBG", at + new Vector3(0, 0, 6), root.transform);
-		bg.renderer.sharedMaterial = groundLook.endScreenBGMaterial;
-		end.endScreenBG = bg.transform;
-		end.endScreenBGPos = Build.Obj("endScreenBGPos", bg.transform.position, root.transform).transform;
-		GameObject fb = Build.Obj("facebook", at + new Vector3(2.5f, 0, 6), root.transform);
-		end.facebook = fb.transform;
-		end.facebookPos = Build.Obj("facebookPos", fb.transform.position, root.transform).transform;
-		GameObject black = Build.Shown("endScreenBlack", at + new Vector3(0, 0, 7), root.transform);
-		black.renderer.sharedMaterial = groundLook.endScreenMaterial;
-		Build.Box(black, new Vector3(0.1f, 0.1f, 0.1f));
-		Build.Body(black);
-		end.endScreenBlack = black.transform;
+			GameObject rose = Build.Obj("rose", Path(-18, 0.5f), items);
+			rose_collision roseScript = Target("roseTrigger", Path(-18, 0.5f), rose.transform).AddComponent<rose_collision>();
+			roseScript.cilpas = new Transform[4];
+			for (int i = 0; i < 4; i++) roseScript.cilpas[i] = Build.Shown("petal" + i, Path(-18, 0.5f), rose.transform).transform;
+			roseScript.tut = tut;
+			GameObject gift = Target("present", Path(-18, 0.9f), items, false);
+			Build.Body(gift);
+			Build.Shown("davana", Path(-18, 0.9f), gift.transform);
+			present giftScript = gift.AddComponent<present>();
+			giftScript.x2Texture = Build.Tex("giftApple");
+			giftScript.roseTexture = Build.Tex("giftRose");
+			giftScript.hhogTexture = Build.Tex("giftHedgehog");
+			// It pulses by 100 in scale every two seconds, so its model is big and its box small.
+			GameObject extra = Target("extraHedgehog", Path(-18, 1.3f), items, true, null, 0.015f);
+			extra.transform.localScale = new Vector3(200, 200, 200);
+			extra.AddComponent<ezis_pickup>();
+			Target("diamond", Path(-18, 1.7f), items).AddComponent<diamonds>();
+			GameObject apple = Target("apple", Path(-18, 2.1f), items);
+			Build.Audio(apple, "apple");
+			apple.AddComponent<x2_colision>().tut = tut;
 
-		end.fwdButton = new butPos[3];
-		end.points = new float[4];
-		end.starsPlayed = new bool[4];
-		end.pointText = new TextMesh[5];
-		for (int i = 0; i < 5; i++) end.pointText[i] = Build.Text("points" + i, at + new Vector3(-1, 0.8f - i * 0.3f, 6), root.transform);
-		end.hCount = Build.Text("hedgehogsUsed", at + new Vector3(1, 0.5f, 6), root.transform);
-		end.levelNr = Build.Text("levelNr", at + new Vector3(0, 1.6f, 6), root.transform);
-		end.achiMaterial = Build.Shown("achiMaterial", at + new Vector3(-2.5f, 1, 6), root.transform);
-		end.missionMaterial = Build.Shown("missionMaterial", at + new Vector3(0, 1.6f, 6.1f), root.transform);
-		end.achiTexture = Build.Texs("challenge", 12);
-		end.doorTexture = Build.Texs("door", 3);
-		end.zvjozdockha = Build.Texs("star", 2);
-		end.clickedReplay = Build.Tex("replay");
-		end.clickedNext = Build.Tex("next");
-		end.winTexture = Build.Tex("win");
-		end.losTexture = Build.Tex("lose");
-		end.endCamera = cam;
-		end.pause1 = pauseMenu;
-		end.tut = tut;
-		end.hedgehogStartLives = 3;
-
-		friends.frames = new GameObject[5];
-		friends.pics = new GameObject[5];
-		friends.text = new TextMesh[5];
-		friends.addFriend = new TextMesh[5];
-		friends.addFriendText = new string[5];
-		for (int i = 0; i < 5; i++)
-		{
-			friends.frames[i] = Build.Shown("frame" + i, at + new Vector3(3, 1 - i * 0.5f, 6), root.transform);
-			friends.pics[i] = Build.Shown("friend" + (i + 1), at + new Vector3(3, 1 - i * 0.5f, 6), root.transform);
-			friends.text[i] = Build.Text("friendName" + i, at + new Vector3(3.5f, 1 - i * 0.5f, 6), root.transform);
-			friends.addFriend[i] = Build.Text("addFriend" + i, at + new Vector3(3.5f, 1 - i * 0.5f, 6), root.transform);
-			friends.addFriendText[i] = "Invite a friend";
+			GameObject pieces = Build.Obj("pieces", Vector3.zero);
+			for (int i = 0; i < 3; i++)
+			{
+				GameObject piece = Build.Shown("piece", new Vector3(i - 1, 0, 0), pieces.transform);
+				Build.Body(piece, true, false);
+				piece.AddComponent<piece_colision>();
+			}
+			Engine.Prefab(pieces);
+			Target("kaste", Path(0, 0.5f, 50), null, false).AddComponent<kaste_pieces>().pieces = pieces.transform;
+			GameObject tractor = Target("tractor", Path(0, 0.9f, 50), items, false);
+			Build.Body(tractor);
+			Build.Anim(tractor);
+			tractor.AddComponent<traktors>();
+			Target("lamp", Path(0, 1.3f, 50), items, false).AddComponent<mezalampa>();
+			Target("batuts", Path(0, 1.7f, 50), items, false).AddComponent<batuts>();
 		}
-
-		GameObject pop = Build.Obj("baloonpop", Vector3.zero);
-		Build.Anim(pop);
-		Engine.Prefab(pop);
-		GameObject konfetti = Engine.Prefab(Build.Shown("konfetti", Vector3.zero));
-		// On the path of the black backdrop, which moves toward the camera while the win banner shows.
-		foreach (float x in new[] { -0.3f, 0.3f })
+		else if (s == 3)
 		{
-			GameObject b = Target("endBaloon", at + new Vector3(x, 0, 6), root.transform, true, null, 1);
-			endBaloonCollision e = b.AddComponent<endBaloonCollision>();
-			e.baloonpop = pop;
-			e.konfetti = konfetti;
+			Target("swat", Path(0, 1.5f), items, true, "swatB").AddComponent<baloon_collision>();
+			foreach (float t in new[] { 0.6f, 1f, 1.4f }) Target("Bolb", Path(-18, t), items);
+			getBolb bottles = Build.Alone<getBolb>("bottles", items);
+			bottles.cam = cam;
+			bottles.transparentH = Build.Mat("transparent");
+			bottles.tut = tut;
+			GameObject clown = Target("Clown", Path(0, 1, 50), items, true, "clowns");
+			Build.Anim(clown);
+			GameObject pop = Build.Obj("pop", Vector3.zero);
+			Build.Anim(pop);
+			Engine.Prefab(pop);
+			clown.AddComponent<clown_collision>().pop = pop.transform;
+			GameObject back = Target("02", Path(0, 1, 50) + new Vector3(0, 0, 3), clown.transform);
+			back.AddComponent<clown_back_collision>().pop = pop.transform;
+		}
+		else if (s == 4)
+			Target("bomb", Path(-18, 1), items, false).AddComponent<bomb_collision>();
+		if (s - 1 > 82)
+		{
+			GameObject snowman = Build.Obj("snowman", Path(-18, 1), items);
+			Build.Anim(snowman);
+			GameObject body = Build.Obj("body", Path(-18, 1), snowman.transform);
+			foreach (string part in new[] { "Midsection", "Head" })
+			{
+				GameObject g = Target(part, Path(-18, part == "Head" ? 1.2f : 1), body.transform);
+				g.AddComponent<snowman>().snowAudio = Build.Audio(g, "snow");
+			}
 		}
 	}
 }
