@@ -190,15 +190,16 @@ namespace UnityEngine
 		{
 			foreach (Rigidbody rb in Engine.Live<Rigidbody>()) if (!rb.destroyed) rb.Step(dt);
 			List<Collider> all = Engine.Live<Collider>().Where(c => c.enabled).ToList();
+			Rigidbody[] bodies = all.Select(c => c.attachedRigidbody).ToArray();
+			Bounds[] boxes = all.Select(c => c.bounds).ToArray();
 			HashSet<Tuple<Collider, Collider>> now = new HashSet<Tuple<Collider, Collider>>();
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++)
 				{
-					Collider a = all[i], b = all[j];
-					Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
+					Rigidbody ra = bodies[i], rb = bodies[j];
 					if (ra == null && rb == null || ra != null && ra == rb) continue;
 					if (ra != null && !ra.detectCollisions || rb != null && !rb.detectCollisions) continue;
-					if (a.bounds.Intersects(b.bounds)) now.Add(Tuple.Create(a, b));
+					if (boxes[i].Intersects(boxes[j])) now.Add(Tuple.Create(all[i], all[j]));
 				}
 			foreach (Tuple<Collider, Collider> p in now)
 			{
