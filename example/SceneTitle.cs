@@ -1,5 +1,5 @@
-// Scene 0 "start": the title with Play, Records and Exit, its loading picture, and the challenge
-// starter that the game keeps over every later scene.
+// Scene 0 "start": the title with Play, Records and Exit, its loading picture, the level picker, and
+// the challenge starter that the game keeps over every later scene.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -23,6 +23,12 @@ public static partial class Scenes
 		loading load = menu.AddComponent<loading>();
 		load.levelLS = Build.Tex("loading");
 		load.enabled = false;
+
+		// The level picker over the title: arrows at (150,250) and (600,250), its number at (390,250).
+		levelchoice picker = Build.Alone<levelchoice>("levelchoice");
+		picker.center1 = Build.Tex("pickerBoard");
+		picker.choice = Build.Tex("pickerArrow");
+		picker.choice2 = Build.Tex("pickerArrowLit");
 
 		GameObject starter = Build.Obj("achiStarter", Vector3.zero);
 		achiStarter achi = starter.AddComponent<achiStarter>();

@@ -21,7 +21,7 @@ namespace UnityEngine
 		static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		internal static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
-		static int pendingLevel = -1;
+		static int pendingLevel = -1, pendingFrame;
 		static bool building;
 		static float fixedAccum;
 		static int frame;
@@ -304,7 +304,8 @@ namespace UnityEngine
 		}
 
 		// ---- scenes ----
-		internal static void RequestLoad(int index) { pendingLevel = index; }
+		// An async load lands a frame later, so scripts enabled with it still start in the old scene.
+		internal static void RequestLoad(int index, int frames = 0) { pendingLevel = index; pendingFrame = frame + frames; }
 
 		public static void LoadNow(int index)
 		{
@@ -363,7 +364,7 @@ namespace UnityEngine
 					destroyQueue.Remove(d);
 					DestroyNow(d.Key);
 				}
-			if (pendingLevel >= 0) LoadNow(pendingLevel);
+			if (pendingLevel >= 0 && frame >= pendingFrame) LoadNow(pendingLevel);
 		}
 
 		static void Each(string message)

@@ -145,9 +145,12 @@ namespace UnityEngine
 			return Clicked(r);
 		}
 
+		// A press inside is the button's too (Unity's hot control): later scripts see it used.
 		static bool Clicked(Rect r)
 		{
-			if (Event.current.type != EventType.MouseUp || !r.Contains(Event.current.mousePosition)) return false;
+			if (!r.Contains(Event.current.mousePosition)) return false;
+			if (Event.current.type == EventType.MouseDown) Event.current.Use();
+			if (Event.current.type != EventType.MouseUp) return false;
 			Event.current.Use();
 			return true;
 		}

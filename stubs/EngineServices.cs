@@ -25,20 +25,22 @@ namespace UnityEngine
 		public static RuntimePlatform platform = RuntimePlatform.WindowsPlayer;
 		public static int levelCount { get { return Engine.Scenes.Count; } }
 
-		// Takes effect at the end of the frame.
-		public static void LoadLevel(int index)
+		// Takes effect at the end of the frame; an async load at the end of the next one.
+		public static void LoadLevel(int index) { LoadLevel(index, 0); }
+		static void LoadLevel(int index, int frames)
 		{
 			if (index < 0 || index >= Engine.Scenes.Count) { Debug.Log("Level " + index + " couldn't be loaded"); return; }
-			Engine.RequestLoad(index);
+			Engine.RequestLoad(index, frames);
 		}
-		public static void LoadLevel(string name)
+		public static void LoadLevel(string name) { LoadLevel(name, 0); }
+		static void LoadLevel(string name, int frames)
 		{
 			int i = Engine.Scenes.FindIndex(s => s.Key == name);
 			if (i < 0) { Debug.Log("Level '" + name + "' couldn't be loaded"); return; }
-			Engine.RequestLoad(i);
+			Engine.RequestLoad(i, frames);
 		}
-		public static AsyncOperation LoadLevelAsync(int index) { LoadLevel(index); return new AsyncOperation(); }
-		public static AsyncOperation LoadLevelAsync(string name) { LoadLevel(name); return new AsyncOperation(); }
+		public static AsyncOperation LoadLevelAsync(int index) { LoadLevel(index, 1); return new AsyncOperation(); }
+		public static AsyncOperation LoadLevelAsync(string name) { LoadLevel(name, 1); return new AsyncOperation(); }
 		public static void Quit() { Engine.QuitRequested = true; }
 	}
 
