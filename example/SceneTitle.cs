@@ -6,11 +6,13 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-	// The eleven challenge texts, short and plain.
+	// The eleven challenge texts, short and plain, saying what achi01..achi11 check (achi08's flag is
+	// set by nothing).
 	static readonly string[] ChallengeTexts =
 	{
-		"Pick up the diamond", "Pop a balloon", "Pop balloons in one shot", "Break boxes", "Wait before the first shot",
-		"Pop a clown", "Hit something with every shot", "Use no rose", "Bounce on a trampoline", "Fly a long time", "Pop every balloon"
+		"Pick up the diamond", "Win without popping a balloon", "Pop every balloon and clown", "Win the level",
+		"Win with heavy hedgehogs only", "Win a bonus level", "Pop a balloon or clown every shot", "Not open yet",
+		"Break every box", "Hit the flying raven", "Win with no clown dodging"
 	};
 
 	static void Title()
