@@ -68,7 +68,6 @@ public class achi01 : MonoBehaviour
                 achiScript.AddField("uid", SystemInfo.deviceUniqueIdentifier.ToString());
                 WWW achiRequest = new WWW("http://achievements.example/ezis/testData/setAchiLVL.php", achiScript);
                 enabled = false;
-                // Mended: the end screen was not told, as the other checkers tell it, so it counted no 1000.
                 endScreen.achiCompleted = true;
                 achiStarter.achiTexture = 0;return;
             }

@@ -36,7 +36,6 @@ public class achi11 : MonoBehaviour
             // This clears achi11's own static diamondPick, which is a different field from
             // achi01.diamondPick.
             diamondPick = 0;
-            // Mended: the end screen was not told, as the other checkers tell it, so it counted no 1000.
             endScreen.achiCompleted = true;
             achiID[Application.loadedLevel - 2] = "0";
             aString = achiID[0];
