@@ -30,6 +30,10 @@ public static partial class Scenes
 		int world = s >= 54 && s - 1 <= 82 ? 1 : s - 1 > 82 ? 2 : 0;
 		tutorial tut = Build.Tutorial();
 
+		// The sling first: its Update runs before the camera's score_system, so when a shot ends as the
+		// round does, return_ezi's camera reset comes before the move to the end screen.
+		GameObject gumija = Build.Obj("gumija41", new Vector3(0, 1, 0));
+
 		// ---- the level camera with its HUD buttons ----
 		Camera cam = Build.Cam("Main Camera", new Vector3(0, 12, 60), Vector3.zero);
 		GameObject camObj = cam.gameObject;
@@ -69,6 +73,10 @@ public static partial class Scenes
 		starsEffect stars = parentDummy.AddComponent<starsEffect>();
 		stars.zvjozdockha = Build.Texs("star", 2);
 		optionMenu options = Build.Alone<optionMenu>("options");
+		options.gyroOn = Build.Tex("gyroOn");
+		options.gyroOff = Build.Tex("gyroOff");
+		options.soundOn = Build.Tex("soundOn");
+		options.soundOff = Build.Tex("soundOff");
 		options.enabled = false;
 		pauseMenu.options = options;
 		pauseMenu.tut = tut;
@@ -96,13 +104,14 @@ public static partial class Scenes
 		hud.clownTexture = Build.Tex("clown");
 		hud.lapas = Build.Tex("leaves");
 		hud.lapa = Build.Tex("leaf");
+		hud.davanas = Build.Tex("presents");
+		hud.score_davanas = Build.Tex("present");
 		hud.appleEmpty = Build.Tex("appleEmpty");
 		hud.trajEmpty = Build.Tex("roseEmpty");
 		hud.heavyEmpty = Build.Tex("heavyEmpty");
 		hud.Color1 = hud.Color2 = hud.Color3 = Color.white;
 
 		// ---- the sling ----
-		GameObject gumija = Build.Obj("gumija41", new Vector3(0, 1, 0));
 		gumija.transform.rotation = Quaternion.Euler(0, -90, 0);
 		gumija_control2 sling = gumija.AddComponent<gumija_control2>();
 		gumija.AddComponent<air_control>().enabled = false;
@@ -265,9 +274,10 @@ public static partial class Scenes
 		levelShop.endScr.shopp = levelShop;
 	}
 
-	// What a level holds beside its three balloons, off their path: in level 1 the pick-ups to the
-	// left and the props for a full pull; in level 2 a swat balloon, the bottles to the left and the
-	// clown for a full pull; in level 3 a bomb to the left; a snowman to the left in winter.
+	// What a level holds beside its three balloons, off their path: in level 1 the pick-ups and a
+	// trampoline to the left, the props for a full pull and a speed pipe for a full pull to the right;
+	// in level 2 a swat balloon, the bottles to the left and the clown for a full pull; in level 3 a
+	// bomb to the left; a snowman to the left in winter.
 	static void LevelExtras(int s, Transform items, Camera cam, tutorial tut)
 	{
 		if (s == 2)
@@ -301,13 +311,43 @@ public static partial class Scenes
 				piece.AddComponent<piece_colision>();
 			}
 			Engine.Prefab(pieces);
-			Target("kaste", Path(0, 0.5f, 50), null, false).AddComponent<kaste_pieces>().pieces = pieces.transform;
+			// High enough above path A that a plain tap passes under it.
+			Target("kaste", Path(0, 0.65f, 50), null, false).AddComponent<kaste_pieces>().pieces = pieces.transform;
 			GameObject tractor = Target("tractor", Path(0, 0.9f, 50), items, false);
-			Build.Body(tractor);
+			Build.Body(tractor, false, false).mass = 10000;
 			Build.Anim(tractor);
 			tractor.AddComponent<traktors>();
 			Target("lamp", Path(0, 1.3f, 50), items, false).AddComponent<mezalampa>();
-			Target("batuts", Path(0, 1.7f, 50), items, false).AddComponent<batuts>();
+
+			// A full pull aimed right (path E) goes through a speed pipe whose exit points at the
+			// second balloon.
+			GameObject pipe = Target("speedpipe", Path(18, 0.65f, 50), items);
+			pipe.AddComponent<speedpipe>();
+			GameObject exit = Build.Obj("exit", new Vector3(3, 12.3f, 29), pipe.transform);
+			exit.transform.rotation = Quaternion.LookRotation(Path(0, 1) + new Vector3(0, 0.5f, 0) - exit.transform.position);
+			// A decoration balloon that bursts on any touch, after the pick-ups of path B.
+			GameObject decor = Target("decorBalloon", Path(-18, 2.3f), items);
+			decor.renderer.enabled = false;
+			BalloonParticleExplozion burst = decor.AddComponent<BalloonParticleExplozion>();
+			burst.balloon = Build.Shown("balloonModel", Path(-18, 2.3f), decor.transform);
+			burst.balloonExpl = Build.Shown("balloonBurst", Path(-18, 2.3f), decor.transform);
+			Build.Anim(burst.balloonExpl);
+			burst.explosion = Engine.Prefab(Build.Shown("explosion", Vector3.zero));
+			decor.AddComponent<papildiespejas>();
+			// The trampoline where path B comes down, so the bounce lands on the ground.
+			Target("batuts", Path(-18, 2.45f), items, false).AddComponent<batuts>();
+			// The drag launcher and the aim line of the first prototype, out of the way behind the
+			// sling.
+			GameObject launcher = Build.Obj("launcher", new Vector3(20, 1, -20));
+			Build.Body(launcher);
+			Launch launch = launcher.AddComponent<Launch>();
+			launch.trHeightPoint = Build.Obj("launchHeight", new Vector3(20, 5, -10));
+			launch.lineMat = Build.Mat("launchLine");
+			GameObject aimLine = Build.Obj("trajektorija", new Vector3(-20, 1, -20));
+			LineRenderer aim = aimLine.AddComponent<LineRenderer>();
+			aim.sharedMaterial = Build.Mat("aimLine");
+			aim.SetVertexCount(5);
+			aimLine.AddComponent<trajektorija>().myTarget = Build.Obj("aimTarget", new Vector3(-20, 1, 10)).transform;
 		}
 		else if (s == 3)
 		{
