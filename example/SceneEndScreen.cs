@@ -84,7 +84,7 @@ public static partial class Scenes
 		Build.Anim(pop);
 		Engine.Prefab(pop);
 		GameObject konfetti = Engine.Prefab(Build.Shown("konfetti", Vector3.zero));
-		// On the path of the black backdrop, which moves toward the camera while the win banner shows.
+		// On the path of the black backdrop, which moves toward the camera while the banner shows.
 		foreach (float x in new[] { -0.3f, 0.3f })
 		{
 			GameObject b = Target("endBaloon", at + new Vector3(x, 0, 6), root.transform, true, null, 1);

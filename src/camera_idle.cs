@@ -32,9 +32,12 @@ public class camera_idle : MonoBehaviour
 		}
 		// Nothing moves or returns under the pause menu or the shop.
 		if (pause.paused) return;
-		// The idle rect is in GUI coordinates, y down, like Event.current.mousePosition.
+		// The idle rect is in GUI coordinates, y down, like Event.current.mousePosition. The return
+		// waits for the release: on the press GUI_elementi plays the button's click, and a return
+		// then would rename the button "idle" before its OnGUI sees that press and starts the free
+		// camera again.
 		Vector2 guiPos = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
-		if (Input.GetButtonDown("Fire1") && guiEl.idleRect.Contains(guiPos) && guiEl.idleBut.name == "idling")
+		if (Input.GetButtonUp("Fire1") && guiEl.idleRect.Contains(guiPos) && guiEl.idleBut.name == "idling")
 		{
 			back();
 			return;

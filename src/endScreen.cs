@@ -746,9 +746,9 @@ public class endScreen : MonoBehaviour
 
 	public virtual void OnGUI ()
 	{
-		// The win banner grows from the centre to half the screen over 0.25 s. After 1.25 s it
-		// drops off the bottom, and then the slide-in timer starts.
-		if ((winRect.y < Screen.height) && win)
+		// The win or loss banner grows from the centre to half the screen over 0.25 s. After 1.25 s
+		// it drops off the bottom, and then the slide-in timer starts.
+		if ((winRect.y < Screen.height))
 		{
 			endScreenBlack.localPosition = new Vector3(endScreenBlack.localPosition.x, endScreenBlack.localPosition.y, endScreenBlack.localPosition.z - 4 * Time.deltaTime);
 			if (Time.time > winTime + 1.25f)
