@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
+using static InProcess;
 
 // Jobs J6..J8 (aim and launch, steering in flight, targets and pick-ups) through the example's
 // player in level 1, and the rules they rest on, through the game's scripts in this process.
@@ -105,17 +106,6 @@ public class AimAndTargetsTests : IDisposable
 
 	// ---- in this process ----
 
-	static void Frames(float seconds) { for (int i = 0; i < seconds / Engine.FrameStep; i++) Engine.Frame(); }
-
-	static void Tap(float x, float y)
-	{
-		Input.pointer = new Vector2(x, Screen.height - y);
-		Input.pointerHeld = true;
-		Engine.Frame();
-		Input.pointerHeld = false;
-		Engine.Frame();
-	}
-
 	static void Move(float x, float y)
 	{
 		Input.pointer = new Vector2(x, Screen.height - y);
@@ -125,19 +115,11 @@ public class AimAndTargetsTests : IDisposable
 	// A level after its fly-through, with the tutorial done.
 	static void Level(int scene, params (string key, int value)[] prefs)
 	{
-		if (Engine.Scenes.Count == 0) Scenes.Register();
-		PlayerPrefs.DeleteAll();
-		string slots = string.Join(",", Enumerable.Repeat("1", 113));
-		foreach (string list in new[] { "achi", "diamonds", "ravens" }) PlayerPrefs.SetString(list, slots);
-		PlayerPrefs.SetInt("page", 99);
-		foreach (var p in prefs) PlayerPrefs.SetInt(p.key, p.value);
-		Time.timeScale = 1;
-		Input.pointerHeld = false;
 		pause.paused = false;
 		optionMenu.gyro = 0;
 		GUI_elementi.lives = 3;
 		shop.moneySN = 0;
-		Engine.LoadNow(scene);
+		InProcess.Load(scene, new[] { ("achi", (object)Lists), ("diamonds", Lists), ("ravens", Lists), ("page", 99) }.Concat(prefs.Select(p => (p.key, (object)p.value))).ToArray());
 		Frames(0.2f);
 		// The fly-through ends on a release; the sling counts a press as its own from the next one.
 		Tap(400, 240);
@@ -165,10 +147,7 @@ public class AimAndTargetsTests : IDisposable
 
 	public void Dispose()
 	{
-		foreach (Transform t in UnityEngine.Object.FindObjectsOfType(typeof(Transform)))
-			if (t && t.parent == null) UnityEngine.Object.DestroyImmediate(t.gameObject);
-		Time.timeScale = 1;
-		Input.pointerHeld = false;
+		Clear();
 	}
 
 	[Theory]

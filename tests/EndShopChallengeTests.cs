@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
+using static InProcess;
 
 // Jobs J13..J15 (end screen, shop, challenges) through the example's player, and the rules they rest
 // on through the example's scenes and the game's own scripts in this process.
@@ -109,41 +110,17 @@ public class EndShopChallengeTests : IDisposable
 
 	// ---- in this process, through the example's scenes ----
 
-	static readonly string List = string.Join(",", Enumerable.Repeat("1", 113));
-
 	static void Load(int scene, params (string key, object value)[] prefs)
 	{
-		if (Engine.Scenes.Count == 0) Scenes.Register();
-		PlayerPrefs.DeleteAll();
-		foreach (string key in new[] { "achi", "diamonds", "ravens" }) PlayerPrefs.SetString(key, List);
-		PlayerPrefs.SetInt("page", 100);
-		PlayerPrefs.SetInt("tutShop", 1);
-		foreach (var p in prefs)
-			if (p.value is int) PlayerPrefs.SetInt(p.key, (int)p.value); else PlayerPrefs.SetString(p.key, (string)p.value);
-		Time.timeScale = 1;
-		Input.pointerHeld = false;
-		Engine.Frame();
-		Engine.LoadNow(scene);
+		InProcess.Load(scene, new[] { ("achi", (object)Lists), ("diamonds", Lists), ("ravens", Lists), ("page", 100), ("tutShop", 1) }.Concat(prefs).ToArray());
 		Frames(0.1f);
-	}
-
-	static void Frames(float seconds) { for (int i = 0; i < seconds / Engine.FrameStep; i++) Engine.Frame(); }
-
-	static void Tap(float x, float y)
-	{
-		Input.pointer = new Vector2(x, Screen.height - y);
-		Input.pointerHeld = true;
-		Engine.Frame();
-		Input.pointerHeld = false;
-		Engine.Frame();
 	}
 
 	static endScreen End() { return GameObject.Find("endScreen").GetComponent<endScreen>(); }
 
 	public void Dispose()
 	{
-		foreach (Transform t in UnityEngine.Object.FindObjectsOfType(typeof(Transform)))
-			if (t && t.parent == null) UnityEngine.Object.DestroyImmediate(t.gameObject);
+		Clear();
 		FacebookUIManager.installedFriendsCount = 0;
 		pause.paused = false;
 		endScreen.achiCompleted = endScreen.win = score_system.end1 = false;
@@ -162,7 +139,7 @@ public class EndShopChallengeTests : IDisposable
 	[InlineData(100, 2, false, 80, 3000, true)]
 	public void End_screen_tallies_score_lives_challenge_and_friends(int score, int lives, bool challenge, int friends, int bonus, bool tap)
 	{
-		Load(4, ("achi", challenge ? "1,1,0," + List : List));
+		Load(4, ("achi", challenge ? "1,1,0," + Lists : Lists));
 		endScreen end = End();
 		FacebookUIManager.installedFriendsCount = friends;
 		score_system.totalScore = score;
@@ -296,8 +273,7 @@ public class EndShopChallengeTests : IDisposable
 	{
 		int scene = n + 1;
 		Load(scene);
-		foreach (Transform t in UnityEngine.Object.FindObjectsOfType(typeof(Transform)))
-			if (t && t.parent == null) UnityEngine.Object.DestroyImmediate(t.gameObject);
+		Clear();
 		score_system.end1 = false;
 		endScreen.achiCompleted = false;
 		Type type = Type.GetType("achi" + n.ToString("00") + ", Game");

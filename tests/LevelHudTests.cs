@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
+using static InProcess;
 
 // Jobs J9..J12 and J18 (round result, level HUD, cameras, pause menu, scenery) through the example's
 // player, and the rules they rest on through the example's level scenes in this process.
@@ -155,37 +156,15 @@ public class LevelHudTests : IDisposable
 	// fly-through with a tap and waits until the sling takes shots.
 	static void Load(int s, params (string key, int value)[] prefs)
 	{
-		if (Engine.Scenes.Count == 0) Scenes.Register();
-		PlayerPrefs.DeleteAll();
-		foreach (string list in new[] { "achi", "diamonds", "ravens" }) PlayerPrefs.SetString(list, string.Join(",", Enumerable.Repeat("1", 113)));
-		foreach (var p in prefs) PlayerPrefs.SetInt(p.key, p.value);
 		GUI_elementi.lives = 3;
 		pause.paused = false;
 		endScreen.win = false;
 		rose_collision.rosecount = rose_collision.pickedRoses = 0;
 		score_system.totalScore = 0;
-		Time.timeScale = 1;
-		Input.pointerHeld = false;
-		Engine.Frame();
-		Engine.LoadNow(s);
+		InProcess.Load(s, new[] { ("achi", (object)Lists), ("diamonds", Lists), ("ravens", Lists) }.Concat(prefs.Select(p => (p.key, (object)p.value))).ToArray());
 		Frames(0.1f);
 		Tap(400, 240);
 		Frames(1);
-	}
-
-	static void Frames(float seconds) { for (int i = 0; i < Math.Round(seconds / Engine.FrameStep); i++) Engine.Frame(); }
-
-	static void Point(float x, float y, bool held)
-	{
-		Input.pointer = new Vector2(x, Screen.height - y);
-		Input.pointerHeld = held;
-		Engine.Frame();
-	}
-
-	static void Tap(float x, float y)
-	{
-		Point(x, y, true);
-		Point(x, y, false);
 	}
 
 	// What the GUI drew last frame, as the player prints it.
@@ -199,10 +178,7 @@ public class LevelHudTests : IDisposable
 
 	public void Dispose()
 	{
-		foreach (Transform t in UnityEngine.Object.FindObjectsOfType(typeof(Transform)))
-			if (t && t.parent == null) UnityEngine.Object.DestroyImmediate(t.gameObject);
-		Time.timeScale = 1;
-		Input.pointerHeld = false;
+		Clear();
 		pause.paused = false;
 	}
 

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
+using static InProcess;
 
 // Jobs J1..J5 (title, level ring, world choice, options, level picker) through the example's player,
 // and the rules they rest on, through the example's scenes in this process.
@@ -114,30 +115,12 @@ public class TitleAndRingTests : IDisposable
 
 	static void Load(int scene, params (string key, object value)[] prefs)
 	{
-		if (Engine.Scenes.Count == 0) Scenes.Register();
-		PlayerPrefs.DeleteAll();
-		foreach (var p in prefs)
-			if (p.value is int) PlayerPrefs.SetInt(p.key, (int)p.value); else PlayerPrefs.SetString(p.key, (string)p.value);
 		doors.sceneNumber = 1;
 		worldSelection.forceBuy = 0;
 		level_change.worldPick = 0;
 		tutorial.forceBuy = 0;
 		optionMenu.sound = 1;
-		Time.timeScale = 1;
-		Input.pointerHeld = false;
-		Engine.Frame();
-		Engine.LoadNow(scene);
-	}
-
-	static void Frames(float seconds) { for (int i = 0; i < seconds / Engine.FrameStep; i++) Engine.Frame(); }
-
-	static void Tap(float x, float y)
-	{
-		Input.pointer = new Vector2(x, Screen.height - y);
-		Input.pointerHeld = true;
-		Engine.Frame();
-		Input.pointerHeld = false;
-		Engine.Frame();
+		InProcess.Load(scene, prefs);
 	}
 
 	static void Drag(float from, float to)
@@ -162,10 +145,7 @@ public class TitleAndRingTests : IDisposable
 
 	public void Dispose()
 	{
-		foreach (Transform t in UnityEngine.Object.FindObjectsOfType(typeof(Transform)))
-			if (t && t.parent == null) UnityEngine.Object.DestroyImmediate(t.gameObject);
-		Time.timeScale = 1;
-		Input.pointerHeld = false;
+		Clear();
 	}
 
 	[Theory]
