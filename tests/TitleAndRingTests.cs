@@ -89,6 +89,13 @@ public class TitleAndRingTests : IDisposable
 		Assert.Contains("button 81,120 107x107: Gyro off", shots[3]);
 		Assert.Contains("button 81,227 107x107: Sound on", shots[3]);
 		Assert.Contains("sound: door", shots[3]);
+
+		// Sound off holds in a level: a shot that pops every balloon starts no effect.
+		o = Run(ToRing, "tap 100 300", Centre, "wait 0.5", "tap 400 240", "wait 1",
+			Enumerable.Repeat(new[] { "tap 150 400", "wait 0.6" }, 8).SelectMany(l => l).ToArray(), "move 400 250", "tap 400 250", "wait 8", "screen");
+		Assert.Contains("scene: 2 level1", o);
+		Assert.Contains("text levelNr: 1", o);
+		Assert.DoesNotContain("sound:", o);
 	}
 
 	[Fact]
