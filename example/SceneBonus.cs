@@ -135,14 +135,7 @@ public static partial class Scenes
 		GameObject baloonSpawn = Build.Obj("spawn_baloons", new Vector3(0, -100, 0) + left * new Vector3(0, 130, 0));
 
 		// Two icicles (a hit loses) and two boxes that a hit breaks.
-		GameObject pieces = Build.Obj("pieces", Vector3.zero);
-		for (int i = 0; i < 3; i++)
-		{
-			GameObject piece = Build.Shown("piece", new Vector3(i - 1, 0, 0), pieces.transform);
-			Build.Body(piece, true, false);
-			piece.AddComponent<piece_colision>();
-		}
-		Engine.Prefab(pieces);
+		GameObject pieces = BoxPieces();
 		GameObject[] obstacles = new GameObject[4];
 		for (int i = 0; i < 4; i++)
 		{

@@ -24,6 +24,19 @@ public static partial class Scenes
 		return g;
 	}
 
+	// The prefab of a broken box's pieces, which fall and react to hits.
+	static GameObject BoxPieces()
+	{
+		GameObject pieces = Build.Obj("pieces", Vector3.zero);
+		for (int i = 0; i < 3; i++)
+		{
+			GameObject piece = Build.Shown("piece", new Vector3(i - 1, 0, 0), pieces.transform);
+			Build.Body(piece, true, false);
+			piece.AddComponent<piece_colision>();
+		}
+		return Engine.Prefab(pieces);
+	}
+
 	static void Level()
 	{
 		int s = Application.loadedLevel;
@@ -303,14 +316,7 @@ public static partial class Scenes
 			Build.Audio(apple, "apple");
 			apple.AddComponent<x2_colision>().tut = tut;
 
-			GameObject pieces = Build.Obj("pieces", Vector3.zero);
-			for (int i = 0; i < 3; i++)
-			{
-				GameObject piece = Build.Shown("piece", new Vector3(i - 1, 0, 0), pieces.transform);
-				Build.Body(piece, true, false);
-				piece.AddComponent<piece_colision>();
-			}
-			Engine.Prefab(pieces);
+			GameObject pieces = BoxPieces();
 			// High enough above path A that a plain tap passes under it.
 			Target("kaste", Path(0, 0.65f, 50), null, false).AddComponent<kaste_pieces>().pieces = pieces.transform;
 			GameObject tractor = Target("tractor", Path(0, 0.9f, 50), items, false);
