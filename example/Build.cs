@@ -113,6 +113,17 @@ public static class Build
 		return t;
 	}
 
+	// The options overlay with its on and off pictures.
+	public static optionMenu Options()
+	{
+		optionMenu o = Alone<optionMenu>("options");
+		o.gyroOn = Tex("gyroOn");
+		o.gyroOff = Tex("gyroOff");
+		o.soundOn = Tex("soundOn");
+		o.soundOff = Tex("soundOff");
+		return o;
+	}
+
 	// A script added to a new object, for scripts that sit alone.
 	public static T Alone<T>(string name, Transform parent = null) where T : Component
 	{

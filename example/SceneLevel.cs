@@ -85,11 +85,7 @@ public static partial class Scenes
 		load.enabled = false;
 		starsEffect stars = parentDummy.AddComponent<starsEffect>();
 		stars.zvjozdockha = Build.Texs("star", 2);
-		optionMenu options = Build.Alone<optionMenu>("options");
-		options.gyroOn = Build.Tex("gyroOn");
-		options.gyroOff = Build.Tex("gyroOff");
-		options.soundOn = Build.Tex("soundOn");
-		options.soundOff = Build.Tex("soundOff");
+		optionMenu options = Build.Options();
 		options.enabled = false;
 		pauseMenu.options = options;
 		pauseMenu.tut = tut;

@@ -41,11 +41,7 @@ public static partial class Scenes
 		Build.Box(Build.Obj("Center", 0, -0.48f, 0), new Vector3(3.4f, 2.9f, 0.2f));
 		Build.Box(Build.Obj("durvis", 2.89f, -0.58f, 2, null, "durvis"), new Vector3(17.3f, 4.04f, 0.2f));
 
-		optionMenu options = Build.Alone<optionMenu>("options");
-		options.gyroOn = Build.Tex("gyroOn");
-		options.gyroOff = Build.Tex("gyroOff");
-		options.soundOn = Build.Tex("soundOn");
-		options.soundOff = Build.Tex("soundOff");
+		optionMenu options = Build.Options();
 
 		tutorial tut = Build.Tutorial();
 		load.tut = tut;
