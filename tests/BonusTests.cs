@@ -145,4 +145,17 @@ public class BonusTests : IDisposable
 		Assert.Equal(bonus, Application.loadedLevel);
 		Assert.Equal(level, bonusLEvel.lvlID);
 	}
+
+	[Theory]
+	[InlineData(29, 0)]
+	[InlineData(95, 120)]
+	[InlineData(331, 0)]
+	public void Desert_pipe_snaps_to_the_nearest_sixty_degrees(float from, float to)
+	{
+		GameObject pipe = new GameObject("pipe") { tag = "truba" };
+		pipe.transform.eulerAngles = new Vector3(0, 0, from);
+		new GameObject("turner").AddComponent<RoteTrubu>().Parbaude();
+		float off = Math.Abs(Mathf.Repeat(pipe.transform.eulerAngles.z - to + 180, 360) - 180);
+		Assert.True(off < 0.1f, "z = " + pipe.transform.eulerAngles.z);
+	}
 }

@@ -77,7 +77,7 @@ public class TitleAndRingTests : IDisposable
 	}
 
 	[Fact]
-	public void J4_option_buttons_flip_gyro_and_sound_and_sound_off_silences_the_ring()
+	public void J4_option_buttons_flip_gyro_and_sound_and_sound_off_silences_the_ring_and_a_level()
 	{
 		string o = Run(ToRing, "screen", "tap 100 200", "tap 100 300", "screen", Next, "tap 100 300", "tap 100 200", "screen", Next);
 		string[] shots = o.Split(new[] { "> screen" }, StringSplitOptions.None);
