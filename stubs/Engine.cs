@@ -18,7 +18,6 @@ namespace UnityEngine
 		public const float FrameStep = 0.02f;
 
 		static readonly List<GameObject> objects = new List<GameObject>();
-		static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		internal static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
 		static int pendingLevel = -1, pendingFrame;
@@ -90,7 +89,6 @@ namespace UnityEngine
 		{
 			MonoBehaviour mb = c as MonoBehaviour;
 			if (mb == null) return;
-			behaviours.Add(mb);
 			if (!building && mb.gameObject.inScene && mb.gameObject.activeInHierarchy) Wake(mb);
 		}
 
@@ -122,7 +120,7 @@ namespace UnityEngine
 				else
 				{
 					if (mb.enabled) Call(mb, "OnDisable", null);
-					StopCoroutines(mb, null);
+					StopCoroutines(mb);
 				}
 			}
 		}
@@ -146,7 +144,7 @@ namespace UnityEngine
 				if (mb != null && mb.enabled && go == null && c.gameObject.activeInHierarchy && mb.awoken) Call(mb, "OnDisable", null);
 				c.destroyed = true;
 				c.gameObject.components.Remove(c);
-				if (mb != null) { StopCoroutines(mb, null); if (mb.awoken) Call(mb, "OnDestroy", null); }
+				if (mb != null) { StopCoroutines(mb); if (mb.awoken) Call(mb, "OnDestroy", null); }
 				return;
 			}
 			foreach (Transform child in go.transform.children.ToList()) DestroyNow(child.gameObject);
@@ -155,7 +153,7 @@ namespace UnityEngine
 			{
 				MonoBehaviour mb = c as MonoBehaviour;
 				if (mb != null && live && mb.enabled && mb.awoken) Call(mb, "OnDisable", null);
-				if (mb != null) { StopCoroutines(mb, null); if (mb.awoken) Call(mb, "OnDestroy", null); }
+				if (mb != null) { StopCoroutines(mb); if (mb.awoken) Call(mb, "OnDestroy", null); }
 				c.destroyed = true;
 			}
 			go.destroyed = true;
@@ -174,16 +172,10 @@ namespace UnityEngine
 			return co;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour mb, string name)
+		internal static void StopCoroutines(MonoBehaviour mb)
 		{
 			foreach (Coroutine co in coroutines)
-				if (co.owner == (object)mb && (name == null || co.methodName == name)) co.done = true;
-		}
-
-		internal static IEnumerator InvokeLater(MonoBehaviour mb, string name, float time)
-		{
-			yield return new WaitForSeconds(time);
-			Call(mb, name, null);
+				if (co.owner == (object)mb) co.done = true;
 		}
 
 		static void Step(Coroutine co)
@@ -268,7 +260,6 @@ namespace UnityEngine
 				Component n = c.CloneComponent();
 				n.gameObjectRef = g;
 				g.components.Add(n);
-				if (n is MonoBehaviour) behaviours.Add((MonoBehaviour)n);
 				map[c] = n;
 			}
 			foreach (Transform child in src.transform.children) CloneTree(child.gameObject, g.transform, map);
@@ -312,7 +303,6 @@ namespace UnityEngine
 			pendingLevel = -1;
 			foreach (GameObject g in objects.Where(g => g.transform.parentRef == null && !g.keep).ToList()) DestroyNow(g);
 			objects.RemoveAll(g => g.destroyed || !g.inScene);
-			behaviours.RemoveAll(b => b.destroyed || !b.gameObject.inScene);
 			destroyQueue.Clear();
 			Application.loadedLevel = index;
 			Application.loadedLevelName = Scenes[index].Key;

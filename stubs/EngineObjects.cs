@@ -48,7 +48,6 @@ namespace UnityEngine
 		{
 			return Engine.SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components).Where(c => type.IsInstanceOfType(c)).Cast<Object>().ToArray();
 		}
-		public static Object FindObjectOfType(Type type) { return FindObjectsOfType(type).FirstOrDefault(); }
 	}
 
 	public sealed class GameObject : Object
@@ -87,11 +86,6 @@ namespace UnityEngine
 			bool was = activeInHierarchy;
 			selfActive = value;
 			Engine.ActiveChanged(this, was);
-		}
-		public void SetActiveRecursively(bool value)
-		{
-			foreach (Transform t in transform.children.ToArray()) t.gameObject.SetActiveRecursively(value);
-			SetActive(value);
 		}
 
 		public Component AddComponent(Type type)
@@ -163,7 +157,6 @@ namespace UnityEngine
 			return Engine.SceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
 		}
 		public static GameObject FindGameObjectWithTag(string tag) { return Engine.SceneObjects().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy); }
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
 		public static GameObject[] FindGameObjectsWithTag(string tag) { return Engine.SceneObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray(); }
 	}
 
@@ -271,7 +264,6 @@ namespace UnityEngine
 			}
 			return t;
 		}
-		public Transform FindChild(string path) { return Find(path); }
 
 		public void Translate(Vector3 v) { Translate(v, Space.Self); }
 		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
@@ -359,16 +351,11 @@ namespace UnityEngine
 			object r = m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value });
 			return r is IEnumerator ? Engine.StartCoroutine(this, (IEnumerator)r, methodName) : null;
 		}
-		public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, methodName); }
-		public void StopAllCoroutines() { Engine.StopCoroutines(this, null); }
-
-		public void Invoke(string methodName, float time) { StartCoroutine(Engine.InvokeLater(this, methodName, time)); }
 	}
 
 	public static class Debug
 	{
-		public static bool quiet;
-		public static void Log(object message) { if (!quiet) Console.WriteLine("log: " + message); }
+		public static void Log(object message) { Console.WriteLine("log: " + message); }
 		public static void LogError(object message) { Log(message); }
 		public static void LogWarning(object message) { Log(message); }
 	}

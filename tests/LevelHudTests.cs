@@ -294,7 +294,7 @@ public class LevelHudTests : IDisposable
 		Transform items = GameObject.Find("items").transform;
 		float y = items.position.y;
 		// One balloon popped before the trip.
-		UnityEngine.Object.Destroy(GameObject.FindWithTag("baloon"));
+		UnityEngine.Object.Destroy(GameObject.FindGameObjectWithTag("baloon"));
 		score_system.baloonsleft = 2;
 		// Path C, into the raven.
 		Point(400, 250, false);
