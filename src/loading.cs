@@ -40,14 +40,6 @@ public class loading : MonoBehaviour
 		// instead.
 		if(Application.loadedLevelName=="start")
 		{
-			// A first start saves each progress list with a "1" for every level slot.
-			foreach(string list in new string[]{"achi","diamonds","ravens"})
-			{
-				if(!PlayerPrefs.HasKey(list))
-				{
-					PlayerPrefs.SetString(list,string.Join(",",System.Linq.Enumerable.Repeat("1",Mathf.Max(113,Application.levelCount-4))));
-				}
-			}
 			Application.LoadLevel(1);
 		}
 		else

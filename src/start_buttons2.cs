@@ -20,6 +20,15 @@ public class start_buttons2 : MonoBehaviour {
 			playRect = new Rect(Screen.width/3.379f,Screen.height/3.160f,Screen.width/2.613f,Screen.height/5.42f);
 			recordsRect  = new Rect(Screen.width/3.379f,Screen.height/1.87f,Screen.width/2.613f,Screen.height/5.42f);
 			exitRect  = new Rect(Screen.width/3.379f,Screen.height/1.33f,Screen.width/2.613f,Screen.height/5.42f);
+			// A first start saves each progress list with a "1" for every level slot, so that Play
+			// and the level picker both find them.
+			foreach(string list in new string[]{"achi","diamonds","ravens"})
+			{
+				if(!PlayerPrefs.HasKey(list))
+				{
+					PlayerPrefs.SetString(list,string.Join(",",System.Linq.Enumerable.Repeat("1",Mathf.Max(113,Application.levelCount-4))));
+				}
+			}
 	}
 	
 	public IEnumerator click()

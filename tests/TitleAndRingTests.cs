@@ -99,12 +99,13 @@ public class TitleAndRingTests : IDisposable
 	}
 
 	[Fact]
-	public void J5_picker_arrows_step_the_number_and_a_tap_on_it_loads_that_scene()
+	public void J5_picker_arrows_step_the_number_and_a_tap_on_it_loads_that_scene_on_a_first_start()
 	{
 		string o = Run("wait 0.1", "tap 600 250", "wait 0.1", "tap 600 250", "wait 0.1", "tap 600 250", "wait 0.1", "tap 150 250", "wait 0.1",
-			"screen", "tap 390 250", "wait 0.1");
+			"screen", "tap 390 250", "wait 2");
 		Assert.Contains("label 309,169 160x150: 03", o);
 		Assert.Contains("scene: 3 level2", o);
+		Assert.DoesNotContain("error", o);
 	}
 
 	[Fact]
