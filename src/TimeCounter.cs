@@ -84,20 +84,21 @@ public class TimeCounter : MonoBehaviour
         {
         }
 
-        // "ravens" is a comma-separated list. The entry at lvlID - 2 is set to "0" and the first
+        // "ravens" is a comma-separated list. While the entry at lvlID - 2 is not yet "0", three
+        // diamonds are added to the saved "money"; the entry is then set to "0" and the first
         // 113 entries are written back with a trailing comma. The stored list must hold at least
         // 113 entries.
         if (bonusLEvel.lvlID - 2 >= 0)
         {
             var ravenString = PlayerPrefs.GetString("ravens");
             var ravenID = ravenString.Split(","[0]);
+            if (ravenID[bonusLEvel.lvlID - 2] != "0")
+                PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + 3);
             ravenID[bonusLEvel.lvlID - 2] = "0";
             ravenString = string.Empty;
             for (var i = 0; i < 113; i++)
                 ravenString += ravenID[i] + ",";
             PlayerPrefs.SetString("ravens", ravenString);
-            if (ravenID[bonusLEvel.lvlID - 2] != "0")
-                PlayerPrefs.SetInt("money", money + 3);
         }
         achi06.finished = 1;
         Time.timeScale = 1.0f;

@@ -65,9 +65,10 @@ public class BonusTests : IDisposable
 	}
 
 	[Fact]
-	public void The_countdown_runs_30_seconds_of_real_time_then_wins_and_marks_only_the_levels_ravens_slot()
+	public void The_countdown_runs_30_seconds_of_real_time_then_wins_marks_only_the_levels_ravens_slot_and_adds_three_diamonds()
 	{
 		Run(114, 60, "1,1,1,0," + Lists);
+		PlayerPrefs.SetInt("money", 5);
 		Time.timeScale = 2;
 		Frames(29.2f);
 		Assert.Equal(0, TimeCounter.win);
@@ -76,6 +77,7 @@ public class BonusTests : IDisposable
 		string[] ravens = PlayerPrefs.GetString("ravens").Split(',');
 		Assert.Equal(114, ravens.Length);
 		Assert.Equal(new[] { 3, 58 }, Enumerable.Range(0, 113).Where(i => ravens[i] == "0"));
+		Assert.Equal(8, PlayerPrefs.GetInt("money"));
 	}
 
 	// Summer: a swipe into a side lane meets the first pipe's crossbar; desert: a drag held for 0.6 s turns
