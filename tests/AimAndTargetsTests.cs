@@ -31,7 +31,7 @@ public class AimAndTargetsTests : IDisposable
 
 	static string[] Screens(params object[] lines)
 	{
-		string o = Player.Run(lines.SelectMany(l => l as string[] ?? new[] { (string)l }).ToArray());
+		string o = Player.Run(lines);
 		Assert.DoesNotContain("error", o);
 		return o.Split(new[] { "> screen" }, StringSplitOptions.None);
 	}

@@ -4,6 +4,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 using static InProcess;
+using static Player;
 
 // Jobs J13..J15 (end screen, shop, challenges) through the example's player, and the rules they rest
 // on through the example's scenes and the game's own scripts in this process.
@@ -19,11 +20,6 @@ public class EndShopChallengeTests : IDisposable
 		.Concat(Enumerable.Range(1, 10).Select(i => "move " + (400 - 10 * i) + " 250")).Concat(new[] { "release", "wait 14" }).ToArray();
 	static readonly string[] BackToA = new[] { "move 300 250", "press 300 250" }
 		.Concat(Enumerable.Range(1, 10).Select(i => "move " + (300 + 10 * i) + " 250")).Concat(new[] { "release", "wait 14" }).ToArray();
-
-	static string Run(params object[] lines)
-	{
-		return Player.Run(lines.SelectMany(l => l as string[] ?? new[] { (string)l }).ToArray());
-	}
 
 	static string[] Shots(string o) { return o.Split(new[] { "> screen" }, StringSplitOptions.None); }
 

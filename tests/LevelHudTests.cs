@@ -5,6 +5,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 using static InProcess;
+using static Player;
 
 // Jobs J9..J12 and J18 (round result, level HUD, cameras, pause menu, scenery) through the example's
 // player, and the rules they rest on through the example's level scenes in this process.
@@ -18,13 +19,6 @@ public class LevelHudTests : IDisposable
 	static readonly string[] ToLevel1 = new[] { "tap 270 200", "wait 1.5", "tap 400 260", "wait 1" }
 		.Concat(Times(8, "tap 150 400", "wait 0.6")).ToArray();
 
-	static string Run(params object[] lines)
-	{
-		return Player.Run(lines.SelectMany(l => l as string[] ?? new[] { (string)l }).ToArray());
-	}
-
-	static string[] Times(int n, params string[] lines) { return Enumerable.Repeat(lines, n).SelectMany(l => l).ToArray(); }
-
 	// A drag on the hedgehog: n moves of dx px (10 px turn the aim by 1.8 degrees), released on it.
 	// -10 x 10 is path B through the pick-ups of level 1; -10 x 15 misses everything.
 	static string[] Shot(int dx, int n)
@@ -32,13 +26,6 @@ public class LevelHudTests : IDisposable
 		return new[] { "move 400 250", "press 400 250" }.Concat(Enumerable.Range(1, n).Select(i => "move " + (400 + dx * i) + " 250"))
 			.Concat(new[] { "release" }).ToArray();
 	}
-
-	static string[] Screens(string o)
-	{
-		return o.Split(new[] { "> screen\n" }, StringSplitOptions.None).Skip(1).Select(s => s.Split(new[] { "\n> " }, StringSplitOptions.None)[0]).ToArray();
-	}
-
-	static string After(string o, string command) { return o.Substring(o.LastIndexOf("> " + command)); }
 
 	// What the last run of a command printed, up to the next command.
 	static string Of(string o, string command) { return After(o, command).Split(new[] { "\n> " }, StringSplitOptions.None)[0]; }

@@ -4,6 +4,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 using static InProcess;
+using static Player;
 
 // Jobs J1..J5 (title, level ring, world choice, options, level picker) through the example's player,
 // and the rules they rest on, through the example's scenes in this process.
@@ -15,15 +16,7 @@ public class TitleAndRingTests : IDisposable
 	static readonly string[] Next = { "press 700 260", "move 680 260", "wait 0.2", "release" };
 	static readonly string[] Previous = { "press 300 260", "move 320 260", "wait 0.2", "release" };
 
-	static string Run(params object[] lines)
-	{
-		return Player.Run(lines.SelectMany(l => l as string[] ?? new[] { (string)l }).ToArray());
-	}
-
 	static int Count(string text, string line) { return Regex.Matches(text, "^" + Regex.Escape(line), RegexOptions.Multiline).Count; }
-
-	// What follows the last run of a command.
-	static string After(string output, string command) { return output.Substring(output.LastIndexOf("> " + command)); }
 
 	[Fact]
 	public void J1_play_shows_the_loading_picture_then_the_ring_with_first_start_progress_and_exit_ends()

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Player;
 
 // Job J16 (the tutorial notebook) through the example's player, and the rules it rests on: tips step
 // on a release inside the notebook, a run's last tip (a stop page) hides it, "page" keeps the
@@ -14,19 +15,6 @@ public class TutorialTests
 	static readonly string[] ToRing = { "tap 270 200", "wait 1.5" }, ToLevel1 = { "tap 400 260", "wait 2", "tap 400 240", "wait 1" };
 	static readonly string[] MenuTip = { "tap 345 400", "wait 0.6" }, LevelTip = { "tap 150 400", "wait 0.6" };
 	static readonly string[] Home = { "tap 720 405", "wait 0.5", "tap 496 240", "wait 2" };
-
-	static string Run(params object[] lines)
-	{
-		return Player.Run(lines.SelectMany(l => l as string[] ?? new[] { (string)l }).ToArray());
-	}
-
-	static string[] Times(int n, string[] lines) { return Enumerable.Repeat(lines, n).SelectMany(l => l).ToArray(); }
-
-	// What each "screen" printed, in order.
-	static string[] Screens(string o)
-	{
-		return o.Split(new[] { "> screen\n" }, StringSplitOptions.None).Skip(1).Select(s => s.Split(new[] { "\n> " }, StringSplitOptions.None)[0]).ToArray();
-	}
 
 	static string[] Pages(string o) { return Regex.Matches(o, "pref: page = (\\d+)").Cast<Match>().Select(m => m.Groups[1].Value).ToArray(); }
 
