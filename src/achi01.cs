@@ -52,6 +52,7 @@ public class achi01 : MonoBehaviour
             if (score_system.end1)
             {
                 diamondPick = 0;
+                achiID = PlayerPrefs.GetString("achi").Split(","[0]);
                 achiID[Application.loadedLevel - 2] = "0";
                 aString = achiID[0];
                 // Rebuilds the list from levelCount-5 entries. A stored list with fewer entries

@@ -32,8 +32,7 @@ public class achi03 : MonoBehaviour
 
     public void Update()
     {
-        // done is static and is never cleared in Start, so once set it still holds on later
-        // levels.
+        // done is static; endScreen.OnDestroy clears it when the level's scene unloads.
         if (startReg == 1 && score_system.baloonsleft <= 0 && score_system.swatleft <= 0 && score_system.clownsLeft <= 0)
         {
             done = 1;
@@ -43,6 +42,7 @@ public class achi03 : MonoBehaviour
             enabled = false;
             endScreen.achiCompleted = true;
             achiStarter.achiTexture = 2;
+            achiID = PlayerPrefs.GetString("achi").Split(","[0]);
             achiID[Application.loadedLevel - 2] = "0";
             aString = achiID[0];
             for (int x = 1; x < (Application.levelCount - 5); ++x)
@@ -58,7 +58,7 @@ public class achi03 : MonoBehaviour
             WWW achiRequest = new WWW("http://achievements.example/ezis/testData/setAchiLVL.php", achiScript);
             enabled = false;
         }
-        else if (score_system.end1 && (done == 0))
+        else if (score_system.end1)
         {
             enabled = false;
         }

@@ -37,6 +37,7 @@ public class achi11 : MonoBehaviour
             // achi01.diamondPick.
             diamondPick = 0;
             endScreen.achiCompleted = true;
+            achiID = PlayerPrefs.GetString("achi").Split(","[0]);
             achiID[Application.loadedLevel - 2] = "0";
             aString = achiID[0];
             for (int x = 1; x < (Application.levelCount - 5); ++x)
@@ -53,7 +54,7 @@ public class achi11 : MonoBehaviour
             enabled = false;
             achiStarter.achiTexture = 10;
         }
-        else if (score_system.end1 && (lost != 0))
+        else if (score_system.end1)
         {
             enabled = false;
         }

@@ -296,8 +296,8 @@ public class endScreen : MonoBehaviour
 		// an extra 1000, so 80 friends gives 3000.
 		points[3] = ((facebookFriends < 10) ? (facebookFriends * 100) : (1000 + ((facebookFriends - 10) < 20 ? ((facebookFriends - 10) * 50) : (((facebookFriends - 30) < 50 ? ((facebookFriends - 30) * 20) : (1000 + (facebookFriends - 80) * 10)) + 1000))));
 		// The 1000 posting bonus is added only after a post has finished, which sets postedFB in
-		// finishPosting.
-		points[3] = points[3] + ((!postedFB) ? 0 : 1000);
+		// finishPosting; the 1000 share-dialog bonus once Update has added it (onceDialogPoints).
+		points[3] = points[3] + ((!postedFB) ? 0 : 1000) + ((!onceDialogPoints) ? 0 : 1000);
 		pointText[0].text = points[0].ToString();
 		pointText[1].text = "+" + points[1].ToString();
 		pointText[2].text = "+" + points[2].ToString();
@@ -362,9 +362,8 @@ public class endScreen : MonoBehaviour
 
 	public virtual void pointCalc ()
 	{
-		// points[0] is still zero on the first tally frame, so the star sequence starts then. It
-		// also starts again on any later frame where the level score is zero.
-		if (points[0] == 0)
+		// points[0] is still zero on the first tally frame, so the star sequence starts then, once.
+		if (points[0] == 0 && !starsPlayed[0])
 		{
 			StartCoroutine_Auto(pointStars());
 		}
@@ -694,7 +693,7 @@ public class endScreen : MonoBehaviour
 					fwdButton[0] = butPos.forward;
 					StartCoroutine_Auto(refreshclick());
 				}
-				else if (Physics.Raycast(ray, out hit) && hit.transform.name == "nextButton")
+				else if (stopCalcPoints == 0 && Physics.Raycast(ray, out hit) && hit.transform.name == "nextButton")
 				{
 					fwdButton[1] = butPos.forward;
 					StartCoroutine_Auto(nextClick());

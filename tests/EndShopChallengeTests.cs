@@ -40,7 +40,7 @@ public class EndShopChallengeTests : IDisposable
 		// Screens every half second from 6 s after the shot: the banner, then the tally's totals.
 		string[] watch = Enumerable.Repeat(new[] { "wait 0.5", "screen" }, 16).SelectMany(s => s).ToArray();
 		string o = Run(Level1, "tap 400 250", "wait 6", watch, "tap refreshButton", "wait 1", "tap 400 240", "wait 1", Win,
-			"tap shopButton", "wait 1", "screen", "tap 559 64", "wait 1.5", "tap nextButton", "wait 1", "prefs");
+			"tap shopButton", "wait 1", "screen", "tap 559 64", "wait 1.5", "tap nextButton", "tap nextButton", "wait 1", "prefs");
 		string[] shots = Shots(o.Substring(o.IndexOf("> tap refreshButton")));
 		string first = o.Substring(0, o.IndexOf("> tap refreshButton"));
 		Assert.Matches("texture [0-9,]+ 400x240: win", first);
@@ -127,13 +127,15 @@ public class EndShopChallengeTests : IDisposable
 	}
 
 	// Score + lives x 75 + 1000 for a done challenge + the friends bonus: 100 each below 10, then 50
-	// each to 30, 20 each to 80, and from 80 on 1000 more and 10 each. A tap skips to the totals.
+	// each to 30, 20 each to 80, and from 80 on 1000 more and 10 each. A tap skips to the totals. A
+	// completed share dialog adds 1000 to the friends bonus.
 	[Theory]
-	[InlineData(500, 3, true, 5, 500, false)]
-	[InlineData(0, 1, false, 20, 1500, true)]
-	[InlineData(300, 0, true, 40, 2200, true)]
-	[InlineData(100, 2, false, 80, 3000, true)]
-	public void End_screen_tallies_score_lives_challenge_and_friends(int score, int lives, bool challenge, int friends, int bonus, bool tap)
+	[InlineData(500, 3, true, 5, 500, false, false)]
+	[InlineData(0, 1, false, 20, 1500, true, false)]
+	[InlineData(300, 0, true, 40, 2200, true, false)]
+	[InlineData(100, 2, false, 80, 3000, true, false)]
+	[InlineData(200, 1, false, 5, 1500, false, true)]
+	public void End_screen_tallies_score_lives_challenge_and_friends(int score, int lives, bool challenge, int friends, int bonus, bool tap, bool dialog)
 	{
 		Load(4, ("achi", challenge ? "1,1,0," + Lists : Lists));
 		endScreen end = End();
@@ -152,6 +154,8 @@ public class EndShopChallengeTests : IDisposable
 			Tap(700, 100);
 		}
 		else Frames(8);
+		FacebookUIManager.dialogCompleted = dialog;
+		Frames(0.1f);
 		Assert.Equal(new[] { score.ToString(), "+" + lives * 75, "+" + (challenge ? 1000 : 0), "+" + bonus, total.ToString() },
 			end.pointText.Select(t => t.text));
 	}
@@ -305,5 +309,35 @@ public class EndShopChallengeTests : IDisposable
 		Assert.Equal(met ? 1 : 0, WWW.Requests.Skip(requests).Count(r => r.url.EndsWith("setAchiLVL.php")));
 		Assert.Equal(met, endScreen.achiCompleted);
 		score_system.end1 = false;
+	}
+
+	// A checker whose condition held at a lost end turns off with its level, and a checker that
+	// started on an earlier level keeps the slots that others completed since.
+	[Fact]
+	public void A_checker_ends_with_its_level_and_keeps_the_slots_others_completed()
+	{
+		Action<int, bool> end = (scene, win) =>
+		{
+			Engine.LoadNow(scene);
+			Frames(0.1f);
+			achi01.diamondPick = 1;
+			achi03.startReg = 1;
+			score_system.baloonsleft = score_system.swatleft = score_system.clownsLeft = 0;
+			Engine.Frame();
+			score_system.end1 = true;
+			endScreen.win = win;
+			Engine.Frame();
+			Engine.Frame();
+			score_system.end1 = false;
+		};
+		Load(0);
+		Engine.LoadNow(1);
+		Frames(0.1f);
+		end(2, false);
+		end(4, false);
+		Assert.False(GameObject.Find("achiStarter").GetComponent<achi03>().enabled);
+		end(4, true);
+		end(2, true);
+		Assert.StartsWith("0,1,0,1,", PlayerPrefs.GetString("achi"));
 	}
 }
