@@ -21,7 +21,7 @@ public class TimeCounter : MonoBehaviour
     public static float winTime;
     public float shakeTime;
     public int dir;
-    public int speed;
+    public float speed;
     public Rect winRect;
     public Texture2D winTexture;
     public Texture2D losTexture;
@@ -42,7 +42,7 @@ public class TimeCounter : MonoBehaviour
         // The extra 0.5 s makes the first readout 30 after truncation: (int)(30.5 - 0) = 30. Real
         // time ignores timeScale.
         starTime = Time.realtimeSinceStartup + 30.5f;
-        end = speed = 0;
+        speed = end = 0;
         dir = 1;
         time = 30;
         timeRect = new Rect(Screen.width/2.48f, 0, Screen.width, Screen.height);
@@ -201,7 +201,7 @@ public class TimeCounter : MonoBehaviour
             GUI.DrawTexture(new Rect(winRect.x - speed, Screen.height*3/4 - speed, winRect.width + speed*2, 100 + speed*2), tapAnywhere, ScaleMode.ScaleToFit, true);
             // Grows 50 px per second and reverses every 0.5 s, so the prompt swings by about 25
             // px.
-            speed = (int) (speed + Time.deltaTime*50*dir);
+            speed = speed + Time.deltaTime*50*dir;
             if (Time.time > shakeTime + 0.5f)
             {
                 dir *= -1;

@@ -470,9 +470,9 @@ public class doors : MonoBehaviour
                     if (!((Renderer)locks[centerID].GetComponent(typeof(Renderer))).enabled)
                     {
                         world_selection.enabled = false;
-                        if (sceneNumber + 1 >= 54 && sceneNumber + 2 <= 82)
+                        if (sceneNumber + 1 >= 54 && sceneNumber + 1 <= 83)
                             loading.season = 1;
-                        else if (sceneNumber + 2 > 82)
+                        else if (sceneNumber + 1 > 83)
                             loading.season = 2;
 
                         ((loading)(loading)kamera.GetComponent(typeof(loading))).enabled = true;

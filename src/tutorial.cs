@@ -1017,12 +1017,13 @@ public class tutorial : MonoBehaviour
     {
      if(showOnObject>=0)
      {
-      // Camera.current can be null during the GUI pass, and showOnObject may be beyond
-      // targetObject. Any such failure just skips the marker for that pass.
+      // Camera.current is not set during the GUI pass, so the main camera places the marker.
+      // showOnObject may be beyond targetObject; such a failure just skips the marker for that
+      // pass.
       try
         {
         Vector3 point2=Vector3.zero;
-        point2=Camera.current.WorldToScreenPoint(targetObject[showOnObject].transform.position);
+        point2=Camera.main.WorldToScreenPoint(targetObject[showOnObject].transform.position);
         // Screen y grows upward but GUI y grows downward, hence Screen.height minus y. Subtracting
         // W/15, half the marker size, centres it horizontally, and the marker sits one marker
         // height above the object.

@@ -143,6 +143,7 @@ public class worldSelection : MonoBehaviour {
 			selectedWorld[0]=false;
 			selectedWorld[2]=false;
 		   
+			RenderSettings.fog = true;
 			RenderSettings.fogColor = new Color(0.25f, 0.25f, 0.25f);
 			RenderSettings.fogDensity = 0.2f;
 			for(i=0;i<worldRect.Length;i++){
@@ -166,6 +167,7 @@ public class worldSelection : MonoBehaviour {
 			selectedWorld[2]=true;
 			selectedWorld[1]=false;
 			selectedWorld[0]=false;
+			RenderSettings.fog = true;
 			RenderSettings.fogColor = new Color(0.2f, 0.2f, 0.2f);
 			RenderSettings.fogDensity = 0.25f;
 			for(i=0;i<worldRect.Length;i++){
