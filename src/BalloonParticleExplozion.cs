@@ -27,6 +27,8 @@ public class BalloonParticleExplozion : MonoBehaviour
             var exp2 = (GameObject) Instantiate(balloonExpl, transform.position, Quaternion.identity);
             if (other)
             {
+                // Later entries before the object is gone spawn no second burst.
+                collider.enabled = false;
                 Destroy(balloon);
                 Destroy(gameObject, 0.5f);
                 Destroy(exp2, 0.3f);

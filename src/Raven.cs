@@ -98,6 +98,8 @@ public class raven : MonoBehaviour
         }
         else if (collision.collider.name == "ezis(Clone)")
         {
+            // One hit only: a later touch during the waits starts no second trip.
+            collider.enabled = false;
             WWWForm form = new WWWForm();
             form.AddField("lvl", Application.loadedLevelName);
             form.AddField("uid", SystemInfo.deviceUniqueIdentifier.ToString());

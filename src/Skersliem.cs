@@ -28,7 +28,7 @@ public class Skersliem : MonoBehaviour
         if (other.name == "ezis(Clone)")
         {
             score_system.totalScore = RoteTrubu.lastScore;
-            GameObject.Find("ezis(Clone)").GetComponent<RoteTrubu>().active = false;
+            GameObject.Find("ezis(Clone)").GetComponent<RoteTrubu>().enabled = false;
             other.animation.Play("roll");
             trubuStumejs.forwardSpeed -= 100;
             other.animation.CrossFade("idle");

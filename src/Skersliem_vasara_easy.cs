@@ -25,7 +25,7 @@ public class Skersliem_vasara_easy : MonoBehaviour
         if (other.name == "ezis(Clone)")
         {
             score_system.totalScore = Kustiba_ezim_bonuss_vasara.lastScore;
-            GameObject.Find("ezis(Clone)").GetComponent<Kustiba_ezim_bonuss_vasara>().active = false;
+            GameObject.Find("ezis(Clone)").GetComponent<Kustiba_ezim_bonuss_vasara>().enabled = false;
             other.animation.Play("roll");
             trubuStumejs.forwardSpeed -= 100;
             other.animation.CrossFade("idle");

@@ -225,7 +225,7 @@ using Boo.Lang.Runtime;
                     baloonInstance.transform.parent = ground;
                 }
                 yield return new WaitForSeconds(2 / Time.timeScale);
-                UnityEngine.Object.Destroy(baloonInstance.gameObject);
+                UnityEngine.Object.Destroy(baloonInstance);
                 spawnState2 = 0;
 
         }

@@ -72,6 +72,8 @@ using Boo.Lang.Runtime;
                 {
                     if (getBolb.clownhit && ((UnityEngine.Object) other).name == "ezis(Clone)" && move == 0)
                     {
+                        // Counted once: a later touch before the clown is gone does nothing.
+                        ((Component) this).collider.enabled = false;
                         achi03.startReg = 1;
                         achi07.launchHit = 0;
                         score_system.clownsLeft--;

@@ -246,6 +246,7 @@ public class gumija_control2 : MonoBehaviour {
 		// Launch power is restored to its pre-launch value only when play continues.
 		if (score_system.inair != -1)
 			speks = speksTemp;
+		((air_control)GetComponent (typeof(air_control))).enabled = false;
 		((tilt_control)GetComponent (typeof(tilt_control))).ezis_inair = ezis_inair;
 		((tilt_control)GetComponent (typeof(tilt_control))).enabled = false;
 		animation ["LtoR"].normalizedTime = LtoRTime;

@@ -49,9 +49,6 @@ public class kaste_pieces : MonoBehaviour {
 				instance = Instantiate(pieces, transform.position, transform.rotation) as Transform;
 				
 				instance.localScale = transform.localScale;
-				// Destroy takes effect at the end of the frame, so the repeated signals below
-				// still run from the coroutine.
-				Destroy (this.gameObject);
 				
 				baloon_collision.hit = 1;
 				
@@ -85,6 +82,9 @@ public class kaste_pieces : MonoBehaviour {
 				//if bombs explodes dont add to cb
 				if(collision.collider.name == "bomb") score_system.balooncount = 1;
 				else score_system.balooncount = 0;
+				// Destroyed only after the repeated signals, since a destroyed item's coroutine
+				// stops at its next yield.
+				Destroy (this.gameObject);
 			}
 			
 		}

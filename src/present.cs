@@ -100,8 +100,8 @@ public class present : MonoBehaviour
                 Destroy(this.transform.gameObject);
                 this.destroyed = false;
             }
-            // Picture is centred; at move 0.5 on 900x600 it is 150x300 at (375, 250).
-            this.drawTextureRect = new Rect((Screen.width - this.move * Screen.width / 3) / 2, (Screen.height - this.move * Screen.height / 3) / 2, this.move * Screen.width / 3, this.move * Screen.height);
+            // Picture is centred; at move 0.5 on 900x600 it is 150x100 at (375, 250).
+            this.drawTextureRect = new Rect((Screen.width - this.move * Screen.width / 3) / 2, (Screen.height - this.move * Screen.height / 3) / 2, this.move * Screen.width / 3, this.move * Screen.height / 3);
         }
     }
 }

@@ -55,6 +55,9 @@ public class tilt_control : MonoBehaviour
         tiltsides = Input.acceleration.y;
         tiltupdown = Input.acceleration.x;
         gyro = Input.gyro.attitude.eulerAngles;
+        // The attitude's X angle comes as 0 to 360; it is taken as -180 to 180 so that a tilt to
+        // either side gives its sign.
+        if (gyro.x > 180) gyro.x -= 360;
         // Side tilt must pass the reference by 0.002; a gyroscope attitude outside ±0.01 also
         // counts. Steering is skipped while rolling.
         if ((tiltsides > lasttiltsides + 0.002f || (!(gyro.x >= -0.01f) && SystemInfo.supportsGyroscope)) && ezis_collision.rolling == 0)

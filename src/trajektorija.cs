@@ -43,7 +43,7 @@ public class trajektorija : MonoBehaviour {
 		tmp.SetPosition(0, transform.position);
 		
 		// Points 1 and 3 sit between the ends and a midpoint raised by 10, forming a rough curve.
-		Vector3 vector1 = getMiddle(transform.position, myTarget.position, 5);
+		Vector3 vector1 = getMiddle(transform.position, myTarget.position, 10);
 		tmp.SetPosition(1, getMiddle(transform.position, vector1, 3));
 		
 		tmp.SetPosition(2, getMiddle(transform.position, myTarget.position, 10));

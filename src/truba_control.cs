@@ -44,8 +44,8 @@ public class truba_control : MonoBehaviour
 		start = start + speedo* Time.deltaTime;
 		foreach (Transform p in points) {
 			// Only an exact position match advances to the next segment; once blocks counting the
-			// same point twice for 0.1 s.
-			if (kamera.transform.position == p.position && once == 0) {
+			// same point twice for 0.1 s. On the last segment the camera stays at the last point.
+			if (kamera.transform.position == p.position && once == 0 && i < points.Length - 2) {
 				i++;
 				once = 1;
 				StartCoroutine(resetonce());
@@ -56,7 +56,7 @@ public class truba_control : MonoBehaviour
 			}
 		}
 
-		// points must hold at least i + 2 entries or this index goes out of range.
+		// points must hold at least two entries.
 		kamera.transform.position = Vector3.Lerp (points[i].position, points[i + 1].position, start);
 		bankingrotation = points[i];
 		ezis_inair.rigidbody.AddTorque(ezis_inair.transform.right);

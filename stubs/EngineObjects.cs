@@ -71,7 +71,8 @@ namespace UnityEngine
 		public GameObject(string name, params Type[] types) : this(name) { foreach (Type t in types) AddComponent(t); }
 
 		public Transform transform { get { return (Transform)components[0]; } }
-		public GameObject gameObject { get { return this; } }
+		// As in the engine, a destroyed object's members can't be reached any more.
+		public GameObject gameObject { get { if (destroyed) throw new InvalidOperationException("The GameObject " + name + " has been destroyed"); return this; } }
 
 		public bool activeSelf { get { return selfActive; } }
 		public bool activeInHierarchy

@@ -221,11 +221,29 @@ public class AimAndTargetsTests : IDisposable
 		Rigidbody body = hedgehog.AddComponent<Rigidbody>();
 		body.useGravity = false;
 		body.velocity = new Vector3(0, 0, speed);
-		Engine.Frame();
+		Frames(0.2f);
 		Assert.Equal(breaks, GameObject.Find("kaste") == null);
 		Assert.Equal(breaks, GameObject.Find("pieces(Clone)") != null);
 		Assert.Equal(value, score_system.texture);
+		// A box the hedgehog breaks is not counted as a balloon of the shot.
+		Assert.Equal(breaks ? 0 : 1, score_system.balooncount);
 		gumija_control2.hHog = 0;
+	}
+
+	// A shot that ends on a static object, off the ground, gives the drag steering back with the hedgehog.
+	[Fact]
+	public void A_shot_ended_off_the_ground_turns_the_drag_steering_off()
+	{
+		Level(2);
+		Pull(15, 0, 18);
+		Release();
+		Frames(0.6f);
+		GameObject wall = new GameObject("wall") { tag = "static" };
+		wall.transform.position = GameObject.Find("ezis(Clone)").transform.position;
+		wall.AddComponent<BoxCollider>().size = new Vector3(6, 6, 6);
+		Frames(4.5f);
+		Assert.Equal(0, gumija_control2.inair);
+		Assert.False(((Behaviour)GameObject.Find("gumija41").GetComponent(typeof(air_control))).enabled);
 	}
 
 	[Theory]

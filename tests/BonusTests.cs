@@ -105,8 +105,21 @@ public class BonusTests : IDisposable
 		Assert.Equal(1, bonusLimits.lost);
 		Assert.Equal(0, TimeCounter.win);
 		Assert.Equal(400, score_system.totalScore);
+		Assert.NotNull(Hedgehog());
 		Tap(400, 300);
 		Assert.Equal(2, Application.loadedLevel);
+	}
+
+	// Winter: a balloon hit before it joins the wheel is gone when its time ends, and the spawner is
+	// ready for the next one.
+	[Fact]
+	public void A_balloon_hit_while_it_waits_to_join_the_wheel_does_not_stop_the_spawner()
+	{
+		Run(116);
+		bonusLEvel_z run = (bonusLEvel_z)UnityEngine.Object.FindObjectsOfType(typeof(bonusLEvel_z))[0];
+		UnityEngine.Object.Destroy(run.baloonInstance);
+		Frames(3.5f);
+		Assert.Equal(0, run.spawnState2);
 	}
 
 	[Theory]
