@@ -51,6 +51,7 @@ public class achi02 : MonoBehaviour
             // The guard keeps the save and the server report from running twice while enabled is
             // being switched off.
             once = 1;
+            achiID = PlayerPrefs.GetString("achi").Split(","[0]);
             achiID[Application.loadedLevel - 2] = "0";
             aString = achiID[0];
             for (int x = 1; x < (Application.levelCount - 5); ++x)
@@ -66,7 +67,7 @@ public class achi02 : MonoBehaviour
             WWW achiRequest = new WWW("http://achievements.example/ezis/testData/setAchiLVL.php", achiScript);
             enabled = false;
         }
-        else if (score_system.end1 && (baloonHit != 0))
+        else if (score_system.end1)
         {
             enabled = false;
         }

@@ -38,6 +38,7 @@ public class achi04 : MonoBehaviour
             enabled = false;
             endScreen.achiCompleted = true;
             achiStarter.achiTexture = 3;
+            achiID = PlayerPrefs.GetString("achi").Split(","[0]);
             achiID[Application.loadedLevel - 2] = "0";
             aString = achiID[0];
             // Joins the first levelCount-5 slots with commas; for example levelCount 16 writes 11
@@ -55,7 +56,7 @@ public class achi04 : MonoBehaviour
             WWW achiRequest = new WWW("http://achievements.example/ezis/testData/setAchiLVL.php", achiScript);
             enabled = false;
         }
-        else if (score_system.end1 && (yellowbaloons > 0))
+        else if (score_system.end1)
         {
             enabled = false;
         }

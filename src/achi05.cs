@@ -37,6 +37,7 @@ public class achi05 : MonoBehaviour
             enabled = false;
             endScreen.achiCompleted = true;
             achiStarter.achiTexture = 4;
+            achiID = PlayerPrefs.GetString("achi").Split(","[0]);
             achiID[Application.loadedLevel - 2] = "0";
             aString = achiID[0];
             for (int x = 1; x < (Application.levelCount - 5); ++x)
@@ -54,7 +55,7 @@ public class achi05 : MonoBehaviour
             WWW achiRequest = new WWW("http://achievements.example/ezis/testData/setAchiLVL.php", achiScript);
             enabled = false;
         }
-        else if (score_system.end1 && (fail != 0))
+        else if (score_system.end1)
         {
             enabled = false;
         }

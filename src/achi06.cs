@@ -41,6 +41,7 @@ public class achi06 : MonoBehaviour
             enabled = false;
             endScreen.achiCompleted = true;
             achiStarter.achiTexture = 5;
+            achiID = PlayerPrefs.GetString("achi").Split(","[0]);
             achiID[Application.loadedLevel - 2] = "0";
             aString = achiID[0];
             for (int x = 1; x < (Application.levelCount - 5); ++x)

@@ -44,6 +44,7 @@ public class achi07 : MonoBehaviour
         {
             endScreen.achiCompleted = true;
             achiStarter.achiTexture = 6;
+            achiID = PlayerPrefs.GetString("achi").Split(","[0]);
             achiID[Application.loadedLevel - 2] = "0";
             aString = achiID[0];
             for (int x = 1; x < (Application.levelCount - 5); ++x)
@@ -59,7 +60,7 @@ public class achi07 : MonoBehaviour
             WWW achiRequest = new WWW("http://achievements.example/ezis/testData/setAchiLVL.php", achiScript);
             enabled = false;
         }
-        else if (score_system.end1 && (fail != 0))
+        else if (score_system.end1)
         {
             enabled = false;
         }

@@ -34,12 +34,12 @@ public class achi08 : MonoBehaviour
     public void Update()
     {
      
-        // If the level ends without a win while done is 1, neither branch runs, so the checker
-        // stays enabled.
+        // Any end that does not grant the challenge turns the checker off.
         if (score_system.end1 && (done == 1) && endScreen.win)
         {
             endScreen.achiCompleted = true;
             achiStarter.achiTexture = 7;
+            achiID = PlayerPrefs.GetString("achi").Split(","[0]);
             achiID[Application.loadedLevel - 2] = "0";
             aString = achiID[0];
             for (int x = 1; x < (Application.levelCount - 5); ++x)
@@ -55,7 +55,7 @@ public class achi08 : MonoBehaviour
             WWW achiRequest = new WWW("http://achievements.example/ezis/testData/setAchiLVL.php", achiScript);
             enabled = false;
         }
-        else if (score_system.end1 && (done != 1))
+        else if (score_system.end1)
         {
             enabled = false;
         }

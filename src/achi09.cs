@@ -37,6 +37,7 @@ public class achi09 : MonoBehaviour
         {
             endScreen.achiCompleted = true;
             achiStarter.achiTexture = 8;
+            achiID = PlayerPrefs.GetString("achi").Split(","[0]);
             achiID[Application.loadedLevel - 2] = "0";
             aString = achiID[0];
             for (int x = 1; x < (Application.levelCount - 5); ++x)
@@ -52,7 +53,7 @@ public class achi09 : MonoBehaviour
             WWW achiRequest = new WWW("http://achievements.example/ezis/testData/setAchiLVL.php", achiScript);
             enabled = false;
         }
-        else if (score_system.end1 && (boxCount > 0))
+        else if (score_system.end1)
         {
             enabled = false;
         }

@@ -33,6 +33,7 @@ public class achi10 : MonoBehaviour
         {
             endScreen.achiCompleted = true;
             achiStarter.achiTexture = 9;
+            achiID = PlayerPrefs.GetString("achi").Split(","[0]);
             achiID[Application.loadedLevel - 2] = "0";
             aString = achiID[0];
             for (int x = 1; x < (Application.levelCount - 5); ++x)
@@ -48,7 +49,7 @@ public class achi10 : MonoBehaviour
             WWW achiRequest = new WWW("http://achievements.example/ezis/testData/setAchiLVL.php", achiScript);
             enabled = false;
         }
-        else if (score_system.end1 && (hit == 0))
+        else if (score_system.end1)
         {
             enabled = false;
         }
