@@ -33,7 +33,7 @@ public class AimAndTargetsTests : IDisposable
 	{
 		string o = Player.Run(lines);
 		Assert.DoesNotContain("error", o);
-		return o.Split(new[] { "> screen" }, StringSplitOptions.None);
+		return Player.Shots(o);
 	}
 
 	// The HUD: item counts at the left (apple, rose, hedgehogs, heavy), balloons left, score.

@@ -22,7 +22,7 @@ public class BonusTests : IDisposable
 		string o = Player.Run(ToRaven.Concat(Intro).Concat(new[] { "wait 1", "screen",
 			"press 400 300", "move 450 300", "release", "wait 0.6", "press 400 300", "move 350 300", "release",
 			"wait 28", "screen", "prefs", "tap 400 300", "wait 1" }).ToArray());
-		string[] screens = o.Split(new[] { "> screen" }, StringSplitOptions.None);
+		string[] screens = Player.Shots(o);
 		Assert.Contains("request: http://stats.example/ezis/testData/setRaven.php lvl=level1", screens[0]);
 		Assert.Contains("scene: 114 bonus_vasara_vienkarsh", screens[0]);
 		Assert.Contains("label 323,0 800x480: 0:29", screens[1]);

@@ -21,8 +21,6 @@ public class EndShopChallengeTests : IDisposable
 	static readonly string[] BackToA = new[] { "move 300 250", "press 300 250" }
 		.Concat(Enumerable.Range(1, 10).Select(i => "move " + (300 + 10 * i) + " 250")).Concat(new[] { "release", "wait 14" }).ToArray();
 
-	static string[] Shots(string o) { return o.Split(new[] { "> screen" }, StringSplitOptions.None); }
-
 	static string Pref(string o, string key)
 	{
 		Match m = Regex.Match(o.Substring(o.LastIndexOf("> prefs")), "pref: " + key + " = (.*)\n");

@@ -29,6 +29,9 @@ public static class Player
 
 	public static string[] Times(int n, params string[] lines) { return Enumerable.Repeat(lines, n).SelectMany(l => l).ToArray(); }
 
+	// What was printed before the first "screen", then from each "screen" on.
+	public static string[] Shots(string o) { return o.Split(new[] { "> screen" }, StringSplitOptions.None); }
+
 	// What each "screen" printed, in order.
 	public static string[] Screens(string o)
 	{

@@ -54,7 +54,7 @@ public class TitleAndRingTests : IDisposable
 	{
 		string o = Run(ToRing, "tap 428 100", "wait 0.5", "screen", "tap 559 64", "wait 1",
 			"tap 663 100", "wait 0.5", "screen", "tap 559 64", "wait 1", "tap 190 100", "wait 0.5", "screen");
-		string[] shots = o.Split(new[] { "> screen" }, StringSplitOptions.None);
+		string[] shots = Shots(o);
 		foreach (int i in new[] { 1, 2 })
 		{
 			Assert.Contains("box 340,223 250x60: Unlock desert levels", shots[i]);
@@ -73,7 +73,7 @@ public class TitleAndRingTests : IDisposable
 	public void J4_option_buttons_flip_gyro_and_sound_and_sound_off_silences_the_ring_and_a_level()
 	{
 		string o = Run(ToRing, "screen", "tap 100 200", "tap 100 300", "screen", Next, "tap 100 300", "tap 100 200", "screen", Next);
-		string[] shots = o.Split(new[] { "> screen" }, StringSplitOptions.None);
+		string[] shots = Shots(o);
 		Assert.Contains("button 81,120 107x107: Gyro off", shots[1]);
 		Assert.Contains("button 81,227 107x107: Sound on", shots[1]);
 		Assert.Contains("button 81,120 107x107: Gyro on", shots[2]);
@@ -106,7 +106,7 @@ public class TitleAndRingTests : IDisposable
 	{
 		string[] step(int x, int n) => Enumerable.Repeat(new[] { "tap " + x + " 250", "wait 0.1" }, n).SelectMany(s => s).ToArray();
 		string o = Run(step(150, 2), "screen", step(600, 120), "screen");
-		string[] shots = o.Split(new[] { "> screen" }, StringSplitOptions.None);
+		string[] shots = Shots(o);
 		Assert.Contains("label 309,169 160x150: 01", shots[1]);
 		Assert.Contains("label 309,169 160x150: 0116", shots[2]);
 		Assert.DoesNotContain("scene: 1", o);
