@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using static InProcess;
 
-// Jobs J6..J8 (aim and launch, steering in flight, targets and pick-ups) through the example's
+// Aim and launch, steering in flight, and targets and pick-ups through the example's
 // player in level 1, and the rules they rest on, through the game's scripts in this process.
 public class AimAndTargetsTests : IDisposable
 {
@@ -43,7 +43,7 @@ public class AimAndTargetsTests : IDisposable
 	static int Score(string screen) { return Count(screen, "label 277,32 191x79: "); }
 
 	[Fact]
-	public void J6_the_pull_sets_the_speed_the_drag_the_aim_a_launch_spends_a_life_and_a_rose_shows_the_ball()
+	public void The_pull_sets_the_speed_the_drag_the_aim_a_launch_spends_a_life_and_a_rose_shows_the_ball()
 	{
 		string[] s = Screens(Level1(), "move trajBall(Clone)", Shot(-1), "wait 0.3", "screen", "wait 10", "screen",
 			"tap 48 112", "wait 0.3", "move trajBall(Clone)", "screen", Shot(1, true), "wait 0.9", "move pieces(Clone)", "wait 9", "screen");
@@ -64,7 +64,7 @@ public class AimAndTargetsTests : IDisposable
 	}
 
 	[Fact]
-	public void J7_tilt_and_a_sideways_drag_turn_the_flight_and_the_speed_pipe_shoots_it_out_its_exit()
+	public void Tilt_and_a_sideways_drag_turn_the_flight_and_the_speed_pipe_shoots_it_out_its_exit()
 	{
 		string[] drag = Enumerable.Range(1, 10).Select(i => "move " + (400 + 20 * i) + " 150").ToArray();
 		string[] s = Screens(Level1(gyro: true), Shot(), "wait 0.3", "tilt 0 0.1 0", "wait 10", "screen",
@@ -81,7 +81,7 @@ public class AimAndTargetsTests : IDisposable
 	}
 
 	[Fact]
-	public void J8_pick_ups_add_to_their_counts_the_trampoline_bounces_and_apple_doubled_balloons_pop()
+	public void Pick_ups_add_to_their_counts_the_trampoline_bounces_and_apple_doubled_balloons_pop()
 	{
 		string[] s = Screens(Level1(), "move stars(Clone)", Shot(-1), "wait 2.45", "move stars(Clone)", "wait 7.5", "screen", "prefs",
 			"tap 48 20", "wait 0.5", Shot(1), "wait 0.7", "screen", "wait 0.5", "screen", "wait 1.2", "screen");

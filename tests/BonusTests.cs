@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using static InProcess;
 
-// Job J17 (bonus levels) through the example's player, and the rules it rests on through the example's
+// The bonus levels through the example's player, and the rules they rest on through the example's
 // scenes in this process.
 public class BonusTests : IDisposable
 {
@@ -17,7 +17,7 @@ public class BonusTests : IDisposable
 	static readonly string[] Intro = Enumerable.Repeat(new[] { "tap 400 300", "wait 0.2" }, 5).SelectMany(l => l).ToArray();
 
 	[Fact]
-	public void J17_a_raven_hit_leads_to_the_bonus_whose_30_seconds_won_mark_the_ravens_list_and_a_tap_returns_to_the_level()
+	public void A_raven_hit_leads_to_the_bonus_whose_30_seconds_won_mark_the_ravens_list_and_a_tap_returns_to_the_level()
 	{
 		string o = Player.Run(ToRaven.Concat(Intro).Concat(new[] { "wait 1", "screen",
 			"press 400 300", "move 450 300", "release", "wait 0.6", "press 400 300", "move 350 300", "release",

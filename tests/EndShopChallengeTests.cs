@@ -6,7 +6,7 @@ using Xunit;
 using static InProcess;
 using static Player;
 
-// Jobs J13..J15 (end screen, shop, challenges) through the example's player, and the rules they rest
+// The end screen, shop and challenges through the example's player, and the rules they rest
 // on through the example's scenes and the game's own scripts in this process.
 public class EndShopChallengeTests : IDisposable
 {
@@ -33,7 +33,7 @@ public class EndShopChallengeTests : IDisposable
 	}
 
 	[Fact]
-	public void J13_end_screen_tallies_the_win_then_replay_reloads_shop_opens_over_it_and_next_commits()
+	public void End_screen_tallies_the_win_then_replay_reloads_shop_opens_over_it_and_next_commits()
 	{
 		// Screens every half second from 6 s after the shot: the banner, then the tally's totals.
 		string[] watch = Enumerable.Repeat(new[] { "wait 0.5", "screen" }, 16).SelectMany(s => s).ToArray();
@@ -57,7 +57,7 @@ public class EndShopChallengeTests : IDisposable
 	}
 
 	[Fact]
-	public void J14_shop_from_the_hud_and_pause_pages_buys_with_diamonds_refuses_too_little_and_sells_no_diamonds()
+	public void Shop_from_the_hud_and_pause_pages_buys_with_diamonds_refuses_too_little_and_sells_no_diamonds()
 	{
 		string o = Run(Level1, "tap 48 112", "wait 0.5", "screen", "tap 559 64", "wait 1", "screen", "tap 400 144", "wait 1",
 			PathB, "tap 720 405", "wait 0.5", "tap 400 336", "wait 0.5",
@@ -86,7 +86,7 @@ public class EndShopChallengeTests : IDisposable
 	}
 
 	[Fact]
-	public void J15_level_toast_names_its_challenge_a_plain_win_leaves_it_and_the_diamond_then_a_win_completes_it()
+	public void Level_toast_names_its_challenge_a_plain_win_leaves_it_and_the_diamond_then_a_win_completes_it()
 	{
 		string o = Run(Level1, Win, "screen", "tap refreshButton", "wait 1", "tap 400 240", "wait 1", PathB, BackToA, "screen",
 			"tap refreshButton", "wait 1", "prefs");

@@ -7,7 +7,7 @@ using Xunit;
 using static InProcess;
 using static Player;
 
-// Jobs J9..J12 and J18 (round result, level HUD, cameras, pause menu, scenery) through the example's
+// The round result, level HUD, cameras, pause menu and scenery through the example's
 // player, and the rules they rest on through the example's level scenes in this process.
 public class LevelHudTests : IDisposable
 {
@@ -37,7 +37,7 @@ public class LevelHudTests : IDisposable
 	}
 
 	[Fact]
-	public void J9_every_balloon_past_the_goal_wins_and_unlocks_level_2_spent_hedgehogs_lose_both_after_the_landing()
+	public void Every_balloon_past_the_goal_wins_and_unlocks_level_2_spent_hedgehogs_lose_both_after_the_landing()
 	{
 		string[] watch = Times(16, "wait 0.5", "screen");
 		string won = Run(ToLevel1, Launch, watch, "prefs");
@@ -56,7 +56,7 @@ public class LevelHudTests : IDisposable
 	}
 
 	[Fact]
-	public void J10_HUD_counts_items_switches_the_heavy_form_spends_apple_and_rose_next_ends_a_roll_and_an_empty_item_opens_the_shop()
+	public void HUD_counts_items_switches_the_heavy_form_spends_apple_and_rose_next_ends_a_roll_and_an_empty_item_opens_the_shop()
 	{
 		string o = Run(ToLevel1, "screen", Shot(-10, 10), "wait 7", "tap next", "wait 0.3", "screen",
 			Heavy, "wait 0.3", Launch, "wait 3", "screen", "tap next", "wait 0.3",
@@ -84,7 +84,7 @@ public class LevelHudTests : IDisposable
 	}
 
 	[Fact]
-	public void J11_fly_through_ends_on_a_tap_and_the_free_camera_comes_back_to_the_sling_on_a_second_tap()
+	public void Fly_through_ends_on_a_tap_and_the_free_camera_comes_back_to_the_sling_on_a_second_tap()
 	{
 		// A restart shows the fly-through again (the door's release already ended the first).
 		string o = Run(ToLevel1, Pause, "wait 0.5", Restart, "wait 1.5", "screen", "tap 400 240", "wait 0.5", "screen",
@@ -98,7 +98,7 @@ public class LevelHudTests : IDisposable
 	}
 
 	[Fact]
-	public void J12_pause_stops_the_game_with_its_menu_play_resumes_shop_opens_restart_resets_items_home_goes_to_the_ring()
+	public void Pause_stops_the_game_with_its_menu_play_resumes_shop_opens_restart_resets_items_home_goes_to_the_ring()
 	{
 		string o = Run(ToLevel1, Shot(-10, 10), Pause, "wait 0.5", "screen", "wait 5", Play, "wait 8", "screen",
 			Pause, "wait 0.5", PauseShop, "wait 0.5", "screen", "tap 559 64", "wait 1", Restart, "wait 1", "prefs",
@@ -120,7 +120,7 @@ public class LevelHudTests : IDisposable
 	}
 
 	[Fact]
-	public void J18_a_bonus_trip_keeps_the_levels_items_and_the_return_brings_them_back_into_play()
+	public void A_bonus_trip_keeps_the_levels_items_and_the_return_brings_them_back_into_play()
 	{
 		// After a restart the raven, which idles 8 s from the level's start, is still within reach of
 		// a shot that pops the first balloon (aim 5.4 degrees right) and one along path C.

@@ -6,7 +6,7 @@ using Xunit;
 using static InProcess;
 using static Player;
 
-// Jobs J1..J5 (title, level ring, world choice, options, level picker) through the example's player,
+// The title, level ring, world choice, options and level picker through the example's player,
 // and the rules they rest on, through the example's scenes in this process.
 public class TitleAndRingTests : IDisposable
 {
@@ -19,7 +19,7 @@ public class TitleAndRingTests : IDisposable
 	static int Count(string text, string line) { return Regex.Matches(text, "^" + Regex.Escape(line), RegexOptions.Multiline).Count; }
 
 	[Fact]
-	public void J1_play_shows_the_loading_picture_then_the_ring_with_first_start_progress_and_exit_ends()
+	public void Play_shows_the_loading_picture_then_the_ring_with_first_start_progress_and_exit_ends()
 	{
 		// Play's middle lies over the level picker's number: the button takes the tap.
 		string o = Run("wait 0.2", "tap 400 200", "wait 0.14", "screen", "wait 0.5", "prefs");
@@ -36,7 +36,7 @@ public class TitleAndRingTests : IDisposable
 	}
 
 	[Fact]
-	public void J2_ring_shows_door_1_open_steps_one_door_per_drag_and_loads_only_an_open_centre()
+	public void Ring_shows_door_1_open_steps_one_door_per_drag_and_loads_only_an_open_centre()
 	{
 		string o = Run(ToRing, "screen", Next, Centre, "wait 0.2", Previous, Centre);
 		string ring = After(o, "screen");
@@ -50,7 +50,7 @@ public class TitleAndRingTests : IDisposable
 	}
 
 	[Fact]
-	public void J3_unbought_desert_and_winter_turn_the_ring_away_and_open_the_shop_on_their_offer()
+	public void Unbought_desert_and_winter_turn_the_ring_away_and_open_the_shop_on_their_offer()
 	{
 		string o = Run(ToRing, "tap 428 100", "wait 0.5", "screen", "tap 559 64", "wait 1",
 			"tap 663 100", "wait 0.5", "screen", "tap 559 64", "wait 1", "tap 190 100", "wait 0.5", "screen");
@@ -70,7 +70,7 @@ public class TitleAndRingTests : IDisposable
 	}
 
 	[Fact]
-	public void J4_option_buttons_flip_gyro_and_sound_and_sound_off_silences_the_ring_and_a_level()
+	public void Option_buttons_flip_gyro_and_sound_and_sound_off_silences_the_ring_and_a_level()
 	{
 		string o = Run(ToRing, "screen", "tap 100 200", "tap 100 300", "screen", Next, "tap 100 300", "tap 100 200", "screen", Next);
 		string[] shots = Shots(o);
@@ -92,7 +92,7 @@ public class TitleAndRingTests : IDisposable
 	}
 
 	[Fact]
-	public void J5_picker_arrows_step_the_number_and_a_tap_on_it_loads_that_scene_on_a_first_start()
+	public void Picker_arrows_step_the_number_and_a_tap_on_it_loads_that_scene_on_a_first_start()
 	{
 		string o = Run("wait 0.1", "tap 600 250", "wait 0.1", "tap 600 250", "wait 0.1", "tap 600 250", "wait 0.1", "tap 150 250", "wait 0.1",
 			"screen", "tap 390 250", "wait 2");

@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 using static Player;
 
-// Job J16 (the tutorial notebook) through the example's player, and the rules it rests on: tips step
+// The tutorial notebook through the example's player, and the rules it rests on: tips step
 // on a release inside the notebook, a run's last tip (a stop page) hides it, "page" keeps the
 // progress but not inside the shop walkthrough.
 public class TutorialTests
@@ -19,7 +19,7 @@ public class TutorialTests
 	static string[] Pages(string o) { return Regex.Matches(o, "pref: page = (\\d+)").Cast<Match>().Select(m => m.Groups[1].Value).ToArray(); }
 
 	[Fact]
-	public void J16_first_start_welcome_steps_on_taps_saves_page_level_1_aims_and_a_later_start_resumes()
+	public void First_start_welcome_steps_on_taps_saves_page_level_1_aims_and_a_later_start_resumes()
 	{
 		string o = Run(ToRing, "screen", Times(3, MenuTip), "screen", "prefs", ToLevel1, "screen", Home, "screen");
 		string[] s = Screens(o);
