@@ -130,7 +130,7 @@ using Boo.Lang.Runtime;
                             ezis_parts[0].renderer.enabled = false;
                             ezis_parts[1].renderer.enabled = false;
                             ezis_parts[2].renderer.enabled = true;
-                            ((Component) hedgehog.Find("Hedgehog")).renderer.material = transparent;
+                            hedgehog.Find("Hedgehog").renderer.material = transparent;
                             getBolb.clownhit = true;
                         }
                     }
@@ -155,7 +155,7 @@ using Boo.Lang.Runtime;
                 yield return new WaitForSeconds(2 / Time.timeScale);
                 bonusLEvel.ravenStatus = 1;
                 GUI_elementi.lives = 3;
-                ((loading) ((Component) this).GetComponent(typeof(loading))).enabled = true;
+                ((loading) GetComponent(typeof(loading))).enabled = true;
                 // The loading component is enabled before the scene load so its screen shows
                 // during the switch.
                 Application.LoadLevel(bonusLEvel.lvlID);
@@ -183,7 +183,7 @@ using Boo.Lang.Runtime;
                 ledus = false;
                 // Only this stone group gets the ice collision script and sets ledus; every other
                 // obstacle is scaled 4 or 5 times instead.
-                if (((UnityEngine.Object)boxInstance).name == "StoneGroup006(Clone)")
+                if (boxInstance.name == "StoneGroup006(Clone)")
                 {
                     boxInstance.AddComponent(typeof(ice_piece_collision));
                     ledus = true;
@@ -210,7 +210,7 @@ using Boo.Lang.Runtime;
                 // to 4 instead of 0 to 5.
                 baloonInstance = (GameObject)Instantiate(!ledus ? baloons[UnityEngine.Random.Range(0, 6)] : baloons[UnityEngine.Random.Range(0, 5)], new Vector3(spawns[0].transform.position.x, spawns[0].transform.position.y - Yoffset, spawns[0].transform.position.z), spawns[0].transform.rotation);
                 movingSpeed = UnityEngine.Random.Range(10, 100);
-                if (((UnityEngine.Object)baloonInstance).name == "varna(Clone)")
+                if (baloonInstance.name == "varna(Clone)")
                 {
                     // This prefab bobs at a third of the speed, so a roll of 90 becomes 30.
                     movingSpeed = movingSpeed / 3;
@@ -220,7 +220,7 @@ using Boo.Lang.Runtime;
                 yield return new WaitForSeconds(UnityEngine.Random.Range(0.5f, 1) / Time.timeScale);
                 // The balloon may already have been destroyed by a hit during the wait, so it is
                 // checked before reparenting.
-                if ((bool)baloonInstance)
+                if (baloonInstance)
                 {
                     baloonInstance.transform.parent = ground;
                 }
@@ -235,9 +235,9 @@ using Boo.Lang.Runtime;
                 // inair 0 blocks further jumps and selects the flap animation; it is not set back
                 // to 1 here.
                 inair = 0;
-                ((Component) hedgehog).rigidbody.velocity = ((Component) hedgehog).rigidbody.velocity + Vector3.up * 100 * Time.timeScale;
+                hedgehog.rigidbody.velocity = hedgehog.rigidbody.velocity + Vector3.up * 100 * Time.timeScale;
                 yield return new WaitForSeconds(0.5f / Time.timeScale);
-                ((Component) hedgehog).rigidbody.velocity = ((Component) hedgehog).rigidbody.velocity - Vector3.up * 160 * Time.timeScale;
+                hedgehog.rigidbody.velocity = hedgehog.rigidbody.velocity - Vector3.up * 160 * Time.timeScale;
 
         }
 
@@ -247,14 +247,14 @@ using Boo.Lang.Runtime;
                 // of the frame does not act on the restarted run.
                 if (Input.GetButtonDown("Fire1") && bonusLimits.lost == 1)
                 {
-                    ((Behaviour) this).enabled = false;
+                    enabled = false;
                     Application.LoadLevel(bonusLEvel.lvlID);
-                    ((loading) ((Component) this).GetComponent(typeof(loading))).enabled = true;
+                    ((loading) GetComponent(typeof(loading))).enabled = true;
                     bonusLimits.lost = 0;
                 }
-                if ((bool)baloonInstance && TimeCounter.win != 1)
+                if (baloonInstance && TimeCounter.win != 1)
                 {
-                    ((Component) hedgehog).animation.CrossFade("idle");
+                    hedgehog.animation.CrossFade("idle");
                     if (!(baloonInstance.transform.position.y <= baloonInstanceStart - 25) && !flyingup)
                     {
                         float loweredY = baloonInstance.transform.position.y - (movingSpeed * Time.deltaTime);
@@ -306,26 +306,26 @@ using Boo.Lang.Runtime;
                 }
                 if (inair == 1 && bonusLimits.lost <= 0 && TimeCounter.win != 1)
                 {
-                    ((Component) hedgehog).animation["flap"].layer = -1;
-                    ((Component) hedgehog).animation["forward"].layer = 1;
-                    ((Component) hedgehog).animation.CrossFade("forward");
+                    hedgehog.animation["flap"].layer = -1;
+                    hedgehog.animation["forward"].layer = 1;
+                    hedgehog.animation.CrossFade("forward");
                 }
                 else
                 {
                     if (bonusLimits.lost <= 0 && inair == 0 && TimeCounter.win != 1)
                     {
-                        ((Component) hedgehog).animation["flap"].layer = 1;
-                        ((Component) hedgehog).animation["forward"].layer = -1;
-                        ((Component) hedgehog).animation.CrossFade("flap");
+                        hedgehog.animation["flap"].layer = 1;
+                        hedgehog.animation["forward"].layer = -1;
+                        hedgehog.animation.CrossFade("flap");
                     }
                     else
                     {
                         if (TimeCounter.win == 1)
                         {
-                            ((Component) hedgehog).animation["flight"].layer = -1;
-                            ((Component) hedgehog).animation["flap"].layer = -1;
-                            ((Component) hedgehog).animation["forward"].layer = -1;
-                            ((Component) hedgehog).animation.CrossFade("idle");
+                            hedgehog.animation["flight"].layer = -1;
+                            hedgehog.animation["flap"].layer = -1;
+                            hedgehog.animation["forward"].layer = -1;
+                            hedgehog.animation.CrossFade("idle");
                         }
                         else
                         {
@@ -341,15 +341,15 @@ using Boo.Lang.Runtime;
                                     bonusLimits.lost = 1;
                                     TimeCounter.winTime = Time.time;
                                     StartCoroutine_Auto(lostScoring());
-                                    ((Component) hedgehog).animation["flight"].layer = -1;
-                                    ((Component) hedgehog).animation["flap"].layer = -1;
-                                    ((Component) hedgehog).animation["forward"].layer = -1;
-                                    Vector3 velocity = ((Component) hedgehog).rigidbody.velocity;
+                                    hedgehog.animation["flight"].layer = -1;
+                                    hedgehog.animation["flap"].layer = -1;
+                                    hedgehog.animation["forward"].layer = -1;
+                                    Vector3 velocity = hedgehog.rigidbody.velocity;
                                     velocity.y = -1;
-                                    ((Component) hedgehog).rigidbody.velocity = velocity;
+                                    hedgehog.rigidbody.velocity = velocity;
                                 }
                                 once_end = 1;
-                                ((Component) hedgehog).animation.CrossFade("roll");
+                                hedgehog.animation.CrossFade("roll");
                             }
                         }
                     }

@@ -24,7 +24,7 @@ using Boo.Lang.Runtime;
 
         public virtual void OnTriggerEnter(Collider other)
         {
-                if (((UnityEngine.Object) other).name == "ezis")
+                if (other.name == "ezis")
                 {
                     // Other scripts read lost: 1 means lost, and clown_back_collision sets -1.
                     lost = 1;

@@ -56,8 +56,8 @@ using Boo.Lang.Runtime;
                 tutorial.page = -1;
             }
             thisEnabled = true;
-            ezisLineRender = (LineRenderer) ((Component) ezis).GetComponent(typeof(LineRenderer));
-            ((Renderer) ezisLineRender).enabled = false;
+            ezisLineRender = (LineRenderer) ezis.GetComponent(typeof(LineRenderer));
+            ezisLineRender.enabled = false;
 
         }
 
@@ -204,14 +204,14 @@ using Boo.Lang.Runtime;
                 starsEffect.firstLaunch = 0;
                 drawhighScore = false;
                 gumija_control2.inair = -1;
-                ezisLineRender = (LineRenderer) ((Component) ezis).GetComponent(typeof(LineRenderer));
-                ((Renderer) ezisLineRender).enabled = false;
-                thisTransform = ((Component) this).transform;
-                guielementi = (GUI_elementi) ((Component) parent_dummy).GetComponent(typeof(GUI_elementi));
-                ((Behaviour) guielementi).enabled = false;
+                ezisLineRender = (LineRenderer) ezis.GetComponent(typeof(LineRenderer));
+                ezisLineRender.enabled = false;
+                thisTransform = transform;
+                guielementi = (GUI_elementi) parent_dummy.GetComponent(typeof(GUI_elementi));
+                guielementi.enabled = false;
                 // If there is no items_full object, the remaining target counts are taken from the
                 // tags in the scene.
-                if (!(bool) GameObject.Find("items_full"))
+                if (!GameObject.Find("items_full"))
                 {
                     score_system.baloonsleft = GameObject.FindGameObjectsWithTag("baloon").Length;
                     score_system.swatleft = GameObject.FindGameObjectsWithTag("swatB").Length;
@@ -230,40 +230,40 @@ using Boo.Lang.Runtime;
         {
                 if (Application.loadedLevel != 0)
                 {
-                    ((Behaviour) ((highscore) ((Component) parent_dummy).GetComponent(typeof(highscore)))).enabled = true;
-                    ((Behaviour) guielementi).enabled = true;
+                    ((highscore) parent_dummy.GetComponent(typeof(highscore))).enabled = true;
+                    guielementi.enabled = true;
                 }
-                ((Renderer) ezisLineRender).enabled = false;
+                ezisLineRender.enabled = false;
                 // Hero input stays blocked (inair -1 from Start) until 0.3 seconds after the sweep
                 // ends.
                 yield return new WaitForSeconds(0.3f);
                 gumija_control2.inair = 0;
-                ((Behaviour) this).enabled = false;
+                enabled = false;
 
         }
 
         public virtual void Update()
         {
-                if (((Component) kamera).transform.position != ((Component) this).transform.position)
+                if (kamera.transform.position != transform.position)
                 {
-                    ((Component) kamera).transform.position = Vector3.Slerp(((Component) kamera).transform.position, ((Component) this).transform.position, amount);
+                    kamera.transform.position = Vector3.Slerp(kamera.transform.position, transform.position, amount);
                     // The Slerp factor grows over time, so the camera starts slowly and speeds up
                     // as it nears the target.
                     amount += Time.deltaTime / 200;
                 }
                 // Finishing needs either a release of Fire1 or the camera reaching this z after
                 // rounding, and it happens only once.
-                if ((!Input.GetButtonUp("Fire1") || once != 0) && (Mathf.Round(((Component) this).transform.position.z) != Mathf.Round(((Component) kamera).transform.position.z) || once != 0))
+                if ((!Input.GetButtonUp("Fire1") || once != 0) && (Mathf.Round(transform.position.z) != Mathf.Round(kamera.transform.position.z) || once != 0))
                 {
                     return;
                 }
                 once = 1;
-                ((Component) kamera).transform.position = thisTransform.position;
-                if ((bool) ezisLineRender && rose_collision.rosecount > 0)
+                kamera.transform.position = thisTransform.position;
+                if (ezisLineRender && rose_collision.rosecount > 0)
                 {
-                    ((Renderer) ezisLineRender).enabled = true;
+                    ezisLineRender.enabled = true;
                 }
-                ((Component) parent_dummy).transform.position = ((Component) kamera).transform.position;
+                parent_dummy.transform.position = kamera.transform.position;
                 StartCoroutine_Auto(done());
         }
 	}

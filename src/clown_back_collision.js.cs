@@ -15,9 +15,9 @@ using Boo.Lang.Runtime;
 
         public virtual System.Collections.IEnumerator OnTriggerEnter(Collider other)
         {
-                if (((UnityEngine.Object) other).name == "ezis(Clone)" || ((UnityEngine.Object) other).name == "ezis")
+                if (other.name == "ezis(Clone)" || other.name == "ezis")
                 {
-                    if (!getBolb.clownhit && ((UnityEngine.Object) ((Component) this).transform).name == "02")
+                    if (!getBolb.clownhit && transform.name == "02")
                     {
                         achi03.startReg = 1;
                         // Setting -1 differs from the lost value of 1 and also passes the lost <=
@@ -32,14 +32,14 @@ using Boo.Lang.Runtime;
                         ezis_sounds.balonhit = 1;
                         ezis_collision.hit_tool = 1;
                         baloon_collision.hit = 1;
-                        ((Component) this).renderer.enabled = false;
-                        current_pop = (Transform) Instantiate(pop, ((Component) this).transform.parent.position, ((Component) this).transform.parent.rotation);
-                        ((Component) current_pop).transform.localScale = ((Component) this).transform.parent.localScale;
-                        ((Component) current_pop).animation.Stop();
+                        renderer.enabled = false;
+                        current_pop = (Transform) Instantiate(pop, transform.parent.position, transform.parent.rotation);
+                        current_pop.transform.localScale = transform.parent.localScale;
+                        current_pop.animation.Stop();
                         yield return new WaitForSeconds(0.2f);
-                        ((Component) current_pop).animation.Play();
-                        UnityEngine.Object.Destroy(((Component) current_pop).gameObject, 0.3f);
-                        UnityEngine.Object.Destroy(((Component) this).gameObject);
+                        current_pop.animation.Play();
+                        UnityEngine.Object.Destroy(current_pop.gameObject, 0.3f);
+                        UnityEngine.Object.Destroy(gameObject);
                     }
                 }
 

@@ -24,8 +24,8 @@ using Boo.Lang.Runtime;
 
         public virtual void Start()
         {
-                clown = ((Component) this).transform.Find("02");
-                ((Component) this).animation["idle"].speed = 2;
+                clown = transform.Find("02");
+                animation["idle"].speed = 2;
                 achiStarter.clownBaloons++;
 
         }
@@ -38,7 +38,7 @@ using Boo.Lang.Runtime;
                 direction = UnityEngine.Random.Range(0, 4);
                 Rotation = UnityEngine.Random.Range(200, 400);
                 distance = UnityEngine.Random.Range(55, 60);
-                ((Component) clown).collider.enabled = false;
+                clown.collider.enabled = false;
                 move = 1;
                 gumija_control2.camera_state = 1;
                 yield return new WaitForSeconds(0.5f);
@@ -48,15 +48,15 @@ using Boo.Lang.Runtime;
                 yield return new WaitForSeconds(0.5f);
                 gumija_control2.camera_state = 0;
                 move = 0;
-                Quaternion rotation = ((Component) this).transform.rotation;
+                Quaternion rotation = transform.rotation;
                 // This zeroes the z part of the quaternion directly and does not set a z angle;
                 // leftover tilt is only partly removed.
                 rotation.z = 0;
-                ((Component) this).transform.rotation = rotation;
+                transform.rotation = rotation;
                 yield return new WaitForSeconds(1);
-                if ((bool) clown)
+                if (clown)
                 {
-                    ((Component) clown).collider.enabled = true;
+                    clown.collider.enabled = true;
                 }
 
         }
@@ -64,16 +64,16 @@ using Boo.Lang.Runtime;
         public virtual System.Collections.IEnumerator OnTriggerEnter(Collider other)
         {
                 // Both branches need move 0, so a clown in mid swerve ignores the hero.
-                if (((UnityEngine.Object) other).name == "ezis(Clone)" && move == 0 && !getBolb.clownhit && ((UnityEngine.Object) ((Component) this).transform).name == "Clown")
+                if (other.name == "ezis(Clone)" && move == 0 && !getBolb.clownhit && transform.name == "Clown")
                 {
                     StartCoroutine_Auto(evade());
                 }
                 else
                 {
-                    if (getBolb.clownhit && ((UnityEngine.Object) other).name == "ezis(Clone)" && move == 0)
+                    if (getBolb.clownhit && other.name == "ezis(Clone)" && move == 0)
                     {
                         // Counted once: a later touch before the clown is gone does nothing.
-                        ((Component) this).collider.enabled = false;
+                        collider.enabled = false;
                         achi03.startReg = 1;
                         achi07.launchHit = 0;
                         score_system.clownsLeft--;
@@ -86,12 +86,12 @@ using Boo.Lang.Runtime;
                         {
                             score_system.baloonsleft = -1;
                         }
-                        ((Component) clown).renderer.enabled = false;
-                        current_pop = (Transform) Instantiate(pop, ((Component) this).transform.position, ((Component) this).transform.rotation);
-                        ((Component) current_pop).transform.localScale = ((Component) this).transform.localScale;
-                        ((Component) current_pop).animation.Stop();
+                        clown.renderer.enabled = false;
+                        current_pop = (Transform) Instantiate(pop, transform.position, transform.rotation);
+                        current_pop.transform.localScale = transform.localScale;
+                        current_pop.animation.Stop();
                         yield return new WaitForSeconds(0.2f);
-                        ((Component) current_pop).animation.Play();
+                        current_pop.animation.Play();
                         // The hit flags are set three times 0.05 seconds apart, which suggests
                         // their readers clear them after one frame.
                         ezis_collision.hit_tool = 3;
@@ -103,8 +103,8 @@ using Boo.Lang.Runtime;
                         yield return new WaitForSeconds(0.05f);
                         ezis_collision.hit_tool = 3;
                         baloon_collision.hit = 1;
-                        UnityEngine.Object.Destroy(((Component) current_pop).gameObject, 0.3f);
-                        UnityEngine.Object.Destroy(((Component) this).gameObject);
+                        UnityEngine.Object.Destroy(current_pop.gameObject, 0.3f);
+                        UnityEngine.Object.Destroy(gameObject);
                     }
                 }
 
@@ -116,29 +116,29 @@ using Boo.Lang.Runtime;
                 {
                     if (direction == 0)
                     {
-                        ((Component) this).transform.Rotate(0, 0, -Rotation * Time.deltaTime, Space.Self);
-                        ((Component) this).transform.Translate(distance * Time.deltaTime, 0, 0, Space.World);
+                        transform.Rotate(0, 0, -Rotation * Time.deltaTime, Space.Self);
+                        transform.Translate(distance * Time.deltaTime, 0, 0, Space.World);
                     }
                     else
                     {
                         if (direction == 1)
                         {
-                            ((Component) this).transform.Rotate(0, 0, Rotation * Time.deltaTime, Space.Self);
-                            ((Component) this).transform.Translate(distance * Time.deltaTime, 0, 0, Space.World);
+                            transform.Rotate(0, 0, Rotation * Time.deltaTime, Space.Self);
+                            transform.Translate(distance * Time.deltaTime, 0, 0, Space.World);
                         }
                         else
                         {
                             if (direction == 2)
                             {
-                                ((Component) this).transform.Rotate(0, -Rotation * Time.deltaTime, 0, Space.Self);
-                                ((Component) this).transform.Translate(distance * Time.deltaTime, 0, 0, Space.World);
+                                transform.Rotate(0, -Rotation * Time.deltaTime, 0, Space.Self);
+                                transform.Translate(distance * Time.deltaTime, 0, 0, Space.World);
                             }
                             else
                             {
                                 if (direction == 3)
                                 {
-                                    ((Component) this).transform.Rotate(0, Rotation * Time.deltaTime, 0, Space.Self);
-                                    ((Component) this).transform.Translate(-distance * Time.deltaTime, 0, 0, Space.World);
+                                    transform.Rotate(0, Rotation * Time.deltaTime, 0, Space.Self);
+                                    transform.Translate(-distance * Time.deltaTime, 0, 0, Space.World);
                                 }
                             }
                         }
@@ -150,29 +150,29 @@ using Boo.Lang.Runtime;
                     {
                         if (direction == 0)
                         {
-                            ((Component) this).transform.Rotate(0, 0, Rotation * Time.deltaTime, Space.Self);
-                            ((Component) this).transform.Translate(-distance * Time.deltaTime, 0, 0, Space.World);
+                            transform.Rotate(0, 0, Rotation * Time.deltaTime, Space.Self);
+                            transform.Translate(-distance * Time.deltaTime, 0, 0, Space.World);
                         }
                         else
                         {
                             if (direction == 1)
                             {
-                                ((Component) this).transform.Rotate(0, 0, -Rotation * Time.deltaTime, Space.Self);
-                                ((Component) this).transform.Translate(-distance * Time.deltaTime, 0, 0, Space.World);
+                                transform.Rotate(0, 0, -Rotation * Time.deltaTime, Space.Self);
+                                transform.Translate(-distance * Time.deltaTime, 0, 0, Space.World);
                             }
                             else
                             {
                                 if (direction == 2)
                                 {
-                                    ((Component) this).transform.Rotate(0, Rotation * Time.deltaTime, 0, Space.Self);
-                                    ((Component) this).transform.Translate(-distance * Time.deltaTime, 0, 0, Space.World);
+                                    transform.Rotate(0, Rotation * Time.deltaTime, 0, Space.Self);
+                                    transform.Translate(-distance * Time.deltaTime, 0, 0, Space.World);
                                 }
                                 else
                                 {
                                     if (direction == 3)
                                     {
-                                        ((Component) this).transform.Rotate(0, -Rotation * Time.deltaTime, 0, Space.Self);
-                                        ((Component) this).transform.Translate(distance * Time.deltaTime, 0, 0, Space.World);
+                                        transform.Rotate(0, -Rotation * Time.deltaTime, 0, Space.Self);
+                                        transform.Translate(distance * Time.deltaTime, 0, 0, Space.World);
                                     }
                                 }
                             }

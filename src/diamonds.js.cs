@@ -18,7 +18,7 @@ using Boo.Lang.Runtime;
 
         public virtual void Start()
         {
-                thisTransform = ((Component) this).transform;
+                thisTransform = transform;
                 diamondsString = PlayerPrefs.GetString("diamonds");
                 diamondID = diamondsString.Split(new [] {char.Parse(",")});
                 diamondsString = string.Empty;
@@ -26,7 +26,7 @@ using Boo.Lang.Runtime;
                 // long enough for this scene.
                 if (diamondID[Application.loadedLevel - 2] == "0")
                 {
-                    UnityEngine.Object.Destroy(((Component) this).gameObject);
+                    UnityEngine.Object.Destroy(gameObject);
                 }
 
         }
@@ -38,7 +38,7 @@ using Boo.Lang.Runtime;
 
         public virtual System.Collections.IEnumerator OnTriggerEnter(Collider other)
         {
-                if (((UnityEngine.Object) other).name == "ezis(Clone)")
+                if (other.name == "ezis(Clone)")
                 {
                     achi01.diamondPick = 1;
                     shop.moneySN += 3;
@@ -63,7 +63,7 @@ using Boo.Lang.Runtime;
                     yield return new WaitForSeconds(0.04f);
                     ezis_collision.hit_tool = 0;
                     baloon_collision.hit = 1;
-                    UnityEngine.Object.Destroy(((Component) this).gameObject);
+                    UnityEngine.Object.Destroy(gameObject);
                 }
 
         }

@@ -173,9 +173,9 @@ public class doors : MonoBehaviour
             ((Renderer)mm[centerID].transform.Find("startmenu").GetComponent(typeof(Renderer))).enabled = true;
             // Pads to two digits: level 7 shows "07", level 12 shows "12".
             if(sceneNumber < 10)
-                ((TextMesh) ((Component) mm[centerID].transform.Find("startmenu")).GetComponent(typeof(TextMesh))).text = "0" + sceneNumber;
+                ((TextMesh) mm[centerID].transform.Find("startmenu").GetComponent(typeof(TextMesh))).text = "0" + sceneNumber;
             else
-                ((TextMesh) ((Component) mm[centerID].transform.Find("startmenu")).GetComponent(typeof(TextMesh))).text = "" + sceneNumber;
+                ((TextMesh) mm[centerID].transform.Find("startmenu").GetComponent(typeof(TextMesh))).text = "" + sceneNumber;
             ((Renderer)locks[centerID].GetComponent(typeof(Renderer))).enabled = false;
         }
 
@@ -184,11 +184,11 @@ public class doors : MonoBehaviour
         if(sceneNumber + 1 <= level1 || sceneNumber == Application.levelCount) {
             ((Renderer)mm[rightID].transform.Find("startmenu").GetComponent(typeof(Renderer))).enabled = true;
             if(sceneNumber < 9 && sceneNumber < Application.levelCount)
-                ((TextMesh) ((Component) mm[rightID].transform.Find("startmenu")).GetComponent(typeof(TextMesh))).text = "0" + (sceneNumber + 1);
+                ((TextMesh) mm[rightID].transform.Find("startmenu").GetComponent(typeof(TextMesh))).text = "0" + (sceneNumber + 1);
             else if( sceneNumber == Application.levelCount)
-                ((TextMesh) ((Component) mm[rightID].transform.Find("startmenu")).GetComponent(typeof(TextMesh))).text = "01";
+                ((TextMesh) mm[rightID].transform.Find("startmenu").GetComponent(typeof(TextMesh))).text = "01";
             else
-                ((TextMesh) ((Component) mm[rightID].transform.Find("startmenu")).GetComponent(typeof(TextMesh))).text = "" + (sceneNumber  + 1);
+                ((TextMesh) mm[rightID].transform.Find("startmenu").GetComponent(typeof(TextMesh))).text = "" + (sceneNumber  + 1);
 
             ((Renderer)locks [rightID].GetComponent (typeof(Renderer))).enabled = false;
         }
@@ -198,20 +198,20 @@ public class doors : MonoBehaviour
         if (sceneNumber < 11 && sceneNumber > 1) {
            
 
-            ((TextMesh) ((Component) mm[leftID].transform.Find("startmenu")).GetComponent(typeof(TextMesh))).text = "0" + (sceneNumber -1);
+            ((TextMesh) mm[leftID].transform.Find("startmenu").GetComponent(typeof(TextMesh))).text = "0" + (sceneNumber -1);
             ((Renderer)locks [leftID].GetComponent (typeof(Renderer))).enabled = false;
             ((Renderer)mm[leftID].transform.Find("startmenu").GetComponent(typeof(Renderer))).enabled = true;
         } else if (sceneNumber != 1) {
           
-            ((TextMesh) ((Component) mm[leftID].transform.Find("startmenu")).GetComponent(typeof(TextMesh))).text = "" + (sceneNumber -1);
+            ((TextMesh) mm[leftID].transform.Find("startmenu").GetComponent(typeof(TextMesh))).text = "" + (sceneNumber -1);
             ((Renderer)locks [leftID].GetComponent (typeof(Renderer))).enabled = false;
             ((Renderer)mm[leftID].transform.Find("startmenu").GetComponent(typeof(Renderer))).enabled = true;
         } else if(sceneNumber == 1 && Application.levelCount == level1)
         {
             if(Application.levelCount<10)
-            ((TextMesh) ((Component) mm[leftID].transform.Find("startmenu")).GetComponent(typeof(TextMesh))).text = "0" + Application.levelCount;
+            ((TextMesh) mm[leftID].transform.Find("startmenu").GetComponent(typeof(TextMesh))).text = "0" + Application.levelCount;
             else
-                ((TextMesh) ((Component) mm[leftID].transform.Find("startmenu")).GetComponent(typeof(TextMesh))).text = "" + Application.levelCount;
+                ((TextMesh) mm[leftID].transform.Find("startmenu").GetComponent(typeof(TextMesh))).text = "" + Application.levelCount;
 
             ((Renderer)mm[leftID].transform.Find("startmenu").GetComponent(typeof(Renderer))).enabled = true;
             ((Renderer)locks[leftID].GetComponent(typeof(Renderer))).enabled = false;

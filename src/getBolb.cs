@@ -39,12 +39,12 @@ public class getBolb : MonoBehaviour
     {
         // The count is reset only when no "items_full" object exists, so in that case it carries
         // over between scenes.
-        if (!(bool)GameObject.Find("items_full"))
+        if (!GameObject.Find("items_full"))
         {
             bolbCount = 0;
         }
         clownhit = false;
-        if (!(bool)GameObject.Find("Bolb"))
+        if (!GameObject.Find("Bolb"))
         {
             // A scene without a "Bolb" object has this script switched off.
             enabled = false;
