@@ -138,10 +138,9 @@ public class air_control : MonoBehaviour
         {
 			oldY = ezis_inair.rigidbody.velocity.y;
             ezis_inair.rigidbody.velocity = ezis_inair.rigidbody.velocity + (ezis_inair.transform.right * (inputsides/2));
-			float f = oldY;
-			Vector3 b = ezis_inair.rigidbody.velocity;
-			b.y = f;
-			ezis_inair.rigidbody.velocity = b;
+			Vector3 velocity = ezis_inair.rigidbody.velocity;
+			velocity.y = oldY;
+			ezis_inair.rigidbody.velocity = velocity;
 			// Reset so each Update request applies once, not on every physics step.
 			direction = 0;
         }
@@ -149,10 +148,9 @@ public class air_control : MonoBehaviour
         {
 			oldY = ezis_inair.rigidbody.velocity.y;
             ezis_inair.rigidbody.velocity = ezis_inair.rigidbody.velocity + (ezis_inair.transform.right * (inputsides/2));
-			float f = oldY;
-			Vector3 b = ezis_inair.rigidbody.velocity;
-			b.y = f;
-			ezis_inair.rigidbody.velocity = b;
+			Vector3 velocity = ezis_inair.rigidbody.velocity;
+			velocity.y = oldY;
+			ezis_inair.rigidbody.velocity = velocity;
 			direction = 0;
         }
         else if (direction == 3 && ezis_inair)

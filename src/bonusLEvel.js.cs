@@ -257,18 +257,16 @@ using Boo.Lang.Runtime;
                     hedgehog.animation.CrossFade("idle");
                     if (!(baloonInstance.transform.position.y <= baloonInstanceStart - 25) && !flyingup)
                     {
-                        float loweredY = baloonInstance.transform.position.y - (movingSpeed * Time.deltaTime);
                         Vector3 loweredPosition = baloonInstance.transform.position;
-                        loweredPosition.y = loweredY;
+                        loweredPosition.y -= movingSpeed * Time.deltaTime;
                         baloonInstance.transform.position = loweredPosition;
                     }
                     else
                     {
                         if (!(baloonInstance.transform.position.y >= baloonInstanceStart) && flyingup)
                         {
-                            float raisedY = baloonInstance.transform.position.y + (movingSpeed * Time.deltaTime);
                             Vector3 raisedPosition = baloonInstance.transform.position;
-                            raisedPosition.y = raisedY;
+                            raisedPosition.y += movingSpeed * Time.deltaTime;
                             baloonInstance.transform.position = raisedPosition;
                         }
                     }

@@ -65,10 +65,10 @@ public class fbFriendsFlicker : MonoBehaviour
 			iPhoneTouch touch = iPhoneInput.GetTouch(0);
 			// Touch y is negated, so dragging upward gives a negative orbitSpeed.y and selects
 			// flick 2, which moves the rows up.
-			Vector3 vector = new Vector3(touch.deltaPosition.x, 0f - touch.deltaPosition.y, 0f);
+			Vector3 drag = new Vector3(touch.deltaPosition.x, -touch.deltaPosition.y, 0f);
 			if (touch.phase == iPhoneTouchPhase.Moved)
 			{
-				orbitSpeed = 2f * vector * Time.deltaTime;
+				orbitSpeed = 2f * drag * Time.deltaTime;
 				timeToMove = Time.realtimeSinceStartup;
 			}
 		}
@@ -88,27 +88,22 @@ public class fbFriendsFlicker : MonoBehaviour
 		}
 		if (flick == 1)
 		{
-			int num;
 			// All four arrays must hold at least five elements, and every row moves by the same
 			// amount, so frame, picture, name and prompt stay aligned.
-			for (num = 0; num < 5; num++)
+			for (int i = 0; i < 5; i++)
 			{
-				float num2 = frames[num].transform.localPosition.y - 10f * orbitSpeed.magnitude * Time.deltaTime;
-				Vector3 localPosition = frames[num].transform.localPosition;
-				localPosition.y = num2;
-				frames[num].transform.localPosition = localPosition;
-				float num3 = pics[num].transform.localPosition.y - 10f * orbitSpeed.magnitude * Time.deltaTime;
-				Vector3 localPosition2 = pics[num].transform.localPosition;
-				localPosition2.y = num3;
-				pics[num].transform.localPosition = localPosition2;
-				float num4 = text[num].transform.localPosition.y - 10f * orbitSpeed.magnitude * Time.deltaTime;
-				Vector3 localPosition3 = text[num].transform.localPosition;
-				localPosition3.y = num4;
-				text[num].transform.localPosition = localPosition3;
-				float num5 = addFriend[num].transform.localPosition.y - 10f * orbitSpeed.magnitude * Time.deltaTime;
-				Vector3 localPosition4 = addFriend[num].transform.localPosition;
-				localPosition4.y = num5;
-				addFriend[num].transform.localPosition = localPosition4;
+				Vector3 framePosition = frames[i].transform.localPosition;
+				framePosition.y -= 10f * orbitSpeed.magnitude * Time.deltaTime;
+				frames[i].transform.localPosition = framePosition;
+				Vector3 picPosition = pics[i].transform.localPosition;
+				picPosition.y -= 10f * orbitSpeed.magnitude * Time.deltaTime;
+				pics[i].transform.localPosition = picPosition;
+				Vector3 textPosition = text[i].transform.localPosition;
+				textPosition.y -= 10f * orbitSpeed.magnitude * Time.deltaTime;
+				text[i].transform.localPosition = textPosition;
+				Vector3 promptPosition = addFriend[i].transform.localPosition;
+				promptPosition.y -= 10f * orbitSpeed.magnitude * Time.deltaTime;
+				addFriend[i].transform.localPosition = promptPosition;
 			}
 			// Friction starts only 0.5 s after the last touch movement, measured in real time, so
 			// a finger held still keeps the speed. After that each frame divides it by 1.05, and
@@ -120,25 +115,20 @@ public class fbFriendsFlicker : MonoBehaviour
 		}
 		else if (flick == 2)
 		{
-			int num;
-			for (num = 0; num < 5; num++)
+			for (int i = 0; i < 5; i++)
 			{
-				float num6 = frames[num].transform.localPosition.y + 10f * orbitSpeed.magnitude * Time.deltaTime;
-				Vector3 localPosition5 = frames[num].transform.localPosition;
-				localPosition5.y = num6;
-				frames[num].transform.localPosition = localPosition5;
-				float num7 = pics[num].transform.localPosition.y + 10f * orbitSpeed.magnitude * Time.deltaTime;
-				Vector3 localPosition6 = pics[num].transform.localPosition;
-				localPosition6.y = num7;
-				pics[num].transform.localPosition = localPosition6;
-				float num8 = text[num].transform.localPosition.y + 10f * orbitSpeed.magnitude * Time.deltaTime;
-				Vector3 localPosition7 = text[num].transform.localPosition;
-				localPosition7.y = num8;
-				text[num].transform.localPosition = localPosition7;
-				float num9 = addFriend[num].transform.localPosition.y + 10f * orbitSpeed.magnitude * Time.deltaTime;
-				Vector3 localPosition8 = addFriend[num].transform.localPosition;
-				localPosition8.y = num9;
-				addFriend[num].transform.localPosition = localPosition8;
+				Vector3 framePosition = frames[i].transform.localPosition;
+				framePosition.y += 10f * orbitSpeed.magnitude * Time.deltaTime;
+				frames[i].transform.localPosition = framePosition;
+				Vector3 picPosition = pics[i].transform.localPosition;
+				picPosition.y += 10f * orbitSpeed.magnitude * Time.deltaTime;
+				pics[i].transform.localPosition = picPosition;
+				Vector3 textPosition = text[i].transform.localPosition;
+				textPosition.y += 10f * orbitSpeed.magnitude * Time.deltaTime;
+				text[i].transform.localPosition = textPosition;
+				Vector3 promptPosition = addFriend[i].transform.localPosition;
+				promptPosition.y += 10f * orbitSpeed.magnitude * Time.deltaTime;
+				addFriend[i].transform.localPosition = promptPosition;
 			}
 			if (!(Time.realtimeSinceStartup <= timeToMove + 0.5f))
 			{
@@ -152,22 +142,18 @@ public class fbFriendsFlicker : MonoBehaviour
 		{
 			for (int i = 0; i < 5; i++)
 			{
-				float num10 = frames[i].transform.localPosition.y - 4.25f;
-				Vector3 localPosition9 = frames[i].transform.localPosition;
-				localPosition9.y = num10;
-				frames[i].transform.localPosition = localPosition9;
-				float num11 = pics[i].transform.localPosition.y - 4.25f;
-				Vector3 localPosition10 = pics[i].transform.localPosition;
-				localPosition10.y = num11;
-				pics[i].transform.localPosition = localPosition10;
-				float num12 = text[i].transform.localPosition.y - 4.25f;
-				Vector3 localPosition11 = text[i].transform.localPosition;
-				localPosition11.y = num12;
-				text[i].transform.localPosition = localPosition11;
-				float num13 = addFriend[i].transform.localPosition.y - 4.25f;
-				Vector3 localPosition12 = addFriend[i].transform.localPosition;
-				localPosition12.y = num13;
-				addFriend[i].transform.localPosition = localPosition12;
+				Vector3 framePosition = frames[i].transform.localPosition;
+				framePosition.y -= 4.25f;
+				frames[i].transform.localPosition = framePosition;
+				Vector3 picPosition = pics[i].transform.localPosition;
+				picPosition.y -= 4.25f;
+				pics[i].transform.localPosition = picPosition;
+				Vector3 textPosition = text[i].transform.localPosition;
+				textPosition.y -= 4.25f;
+				text[i].transform.localPosition = textPosition;
+				Vector3 promptPosition = addFriend[i].transform.localPosition;
+				promptPosition.y -= 4.25f;
+				addFriend[i].transform.localPosition = promptPosition;
 			}
 			FacebookUIManager.nobide++;
 			nobide++;
@@ -191,22 +177,18 @@ public class fbFriendsFlicker : MonoBehaviour
 		{
 			for (int j = 0; j < 5; j++)
 			{
-				float num14 = frames[j].transform.localPosition.y + 4.25f;
-				Vector3 localPosition13 = frames[j].transform.localPosition;
-				localPosition13.y = num14;
-				frames[j].transform.localPosition = localPosition13;
-				float num15 = pics[j].transform.localPosition.y + 4.25f;
-				Vector3 localPosition14 = pics[j].transform.localPosition;
-				localPosition14.y = num15;
-				pics[j].transform.localPosition = localPosition14;
-				float num16 = text[j].transform.localPosition.y + 4.25f;
-				Vector3 localPosition15 = text[j].transform.localPosition;
-				localPosition15.y = num16;
-				text[j].transform.localPosition = localPosition15;
-				float num17 = addFriend[j].transform.localPosition.y + 4.25f;
-				Vector3 localPosition16 = addFriend[j].transform.localPosition;
-				localPosition16.y = num17;
-				addFriend[j].transform.localPosition = localPosition16;
+				Vector3 framePosition = frames[j].transform.localPosition;
+				framePosition.y += 4.25f;
+				frames[j].transform.localPosition = framePosition;
+				Vector3 picPosition = pics[j].transform.localPosition;
+				picPosition.y += 4.25f;
+				pics[j].transform.localPosition = picPosition;
+				Vector3 textPosition = text[j].transform.localPosition;
+				textPosition.y += 4.25f;
+				text[j].transform.localPosition = textPosition;
+				Vector3 promptPosition = addFriend[j].transform.localPosition;
+				promptPosition.y += 4.25f;
+				addFriend[j].transform.localPosition = promptPosition;
 			}
 			FacebookUIManager.nobide--;
 			nobide--;

@@ -315,19 +315,16 @@ public class gumija_control2 : MonoBehaviour {
 			// back locally, then 5 back and 1 up along its own axes.
 			if (ezis_collision.rolling == 0 && camera_state == 0) {
 				if (score_system.grounded == 0) {
-					float riad_rot_x = ezis_inair.transform.Find ("Hedgehog").eulerAngles.y;
 					Vector3 kameras_rot = kamera.transform.eulerAngles;
-					kameras_rot.y = riad_rot_x;
+					kameras_rot.y = ezis_inair.transform.Find ("Hedgehog").eulerAngles.y;
 					kamera.transform.eulerAngles = kameras_rot;
 				}
 				kamera.transform.position = ezis_inair.transform.position;
-				float riadZ = kamera.transform.position.y + 2.5f;
 				Vector3 kameras_pos = kamera.transform.position;
-				kameras_pos.y = riadZ;
+				kameras_pos.y += 2.5f;
 				kamera.transform.position = kameras_pos;
-				float lzRadZ = kamera.transform.localPosition.z - 2;
 				Vector3 lz_kameras_pos = kamera.transform.localPosition;
-				lz_kameras_pos.z = lzRadZ;
+				lz_kameras_pos.z -= 2;
 				kamera.transform.localPosition = lz_kameras_pos;
 				kamera.transform.Translate (-Vector3.forward * 5);
 				kamera.transform.Translate (Vector3.up * 1);
@@ -339,13 +336,11 @@ public class gumija_control2 : MonoBehaviour {
 			} else if (camera_state == 2) {
 				if (hHog == 1) {
 					kamera.transform.position = ezis_inair.transform.position; 
-					float riadZ = kamera.transform.position.y + 2.5f;
 					Vector3 kameras_pos = kamera.transform.position;
-					kameras_pos.y = riadZ;
+					kameras_pos.y += 2.5f;
 					kamera.transform.position = kameras_pos;
-					float lzRadZ = kamera.transform.localPosition.z - 2;
 					Vector3 lz_kameras_pos = kamera.transform.localPosition;
-					lz_kameras_pos.z = lzRadZ;
+					lz_kameras_pos.z -= 2;
 					kamera.transform.localPosition = lz_kameras_pos;
 					kamera.transform.Translate (-Vector3.forward * 5);
 					kamera.transform.Translate (Vector3.up * 1);
@@ -476,9 +471,8 @@ public class gumija_control2 : MonoBehaviour {
 		}
 		collision_sphere.position = ezisM.transform.position;
 		// The collision sphere follows the hedgehog, 1 unit higher.
-		float riadY = collision_sphere.position.y + 1;
 		Vector3 newSpherePos = collision_sphere.position;
-		newSpherePos.y = riadY;
+		newSpherePos.y += 1;
 		collision_sphere.position = newSpherePos;
 		// once makes return_ezi run a single time per landing. It is cleared again inside
 		// return_ezi.
