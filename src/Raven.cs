@@ -44,9 +44,9 @@ public class raven : MonoBehaviour
         // seconds and is removed.
         if (Application.loadedLevel != 8)
         {
-            yield return new WaitForSeconds((float)UnityEngine.Random.Range(8, 15));
+            yield return new WaitForSeconds(UnityEngine.Random.Range(8, 15));
             this.fly = 1;
-            yield return new WaitForSeconds((float)10);
+            yield return new WaitForSeconds(10);
             print("destroying2");
             Object.Destroy(gameObject);
         }
@@ -59,7 +59,7 @@ public class raven : MonoBehaviour
         // drops back to 0 after the flap.
         if (optionMenu.sound == 1 && !audio.isPlaying) audio.Play();
         this.wing = 1;
-        yield return new WaitForSeconds((float)UnityEngine.Random.Range(5, 15));
+        yield return new WaitForSeconds(UnityEngine.Random.Range(5, 15));
         animation.Stop();
         animation.CrossFade("wing");
         yield return new WaitForSeconds(1.5f);
@@ -126,7 +126,7 @@ public class raven : MonoBehaviour
             transform.Find("Raven").renderer.enabled = false;
             Instantiate(feathers, new Vector3(transform.position.x, transform.position.y + 2.5f, transform.position.z), transform.rotation);
             gui_el.enabled = false;
-            yield return new WaitForSeconds((float)1);
+            yield return new WaitForSeconds(1);
             bonusLEvel.lvlID = Application.loadedLevel;
             TimeCounter.lvlName = Application.loadedLevelName;
             loading.picture = 1;

@@ -305,7 +305,7 @@ public class endScreen : MonoBehaviour
 		pointText[4].text = (points[0] + points[1] + points[2] + points[3]).ToString();
 		FacebookUIManager.totalPoints = ((int)(points[0] + points[1] + points[2] + points[3]));
 		FacebookUIManager.gotPoints = true;
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1);
 		lastTimeStars = Time.realtimeSinceStartup;
 	}
 
@@ -784,7 +784,7 @@ public class endScreen : MonoBehaviour
 	public virtual IEnumerator reset ()
 	{
 		draw = 0;
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1);
 		draw = 1;
 		xoffset = 0;
 		onceRandomize = 0;

@@ -35,12 +35,12 @@ public class starsEffect : MonoBehaviour
         this.yoffset = 0;
         // All six rects begin at one spot: for a 1920-wide screen x is 1920 - 256 = 1664, width
         // 240.
-        this.starsRect = new Rect(Screen.width - Screen.width / 7.5f, (float)(Screen.height / 5), (float)(Screen.width / 8), (float)(Screen.height / 8));
-        this.starsRect2 = new Rect(Screen.width - Screen.width / 7.5f, (float)(Screen.height / 5), (float)(Screen.width / 8), (float)(Screen.height / 8));
-        this.starsRect3 = new Rect(Screen.width - Screen.width / 7.5f, (float)(Screen.height / 5), (float)(Screen.width / 8), (float)(Screen.height / 8));
-        this.starsRect4 = new Rect(Screen.width - Screen.width / 7.5f, (float)(Screen.height / 5), (float)(Screen.width / 8), (float)(Screen.height / 8));
-        this.starsRect5 = new Rect(Screen.width - Screen.width / 7.5f, (float)(Screen.height / 5), (float)(Screen.width / 8), (float)(Screen.height / 8));
-        this.starsRect6 = new Rect(Screen.width - Screen.width / 7.5f, (float)(Screen.height / 5), (float)(Screen.width / 8), (float)(Screen.height / 8));
+        this.starsRect = new Rect(Screen.width - Screen.width / 7.5f, Screen.height / 5, Screen.width / 8, Screen.height / 8);
+        this.starsRect2 = new Rect(Screen.width - Screen.width / 7.5f, Screen.height / 5, Screen.width / 8, Screen.height / 8);
+        this.starsRect3 = new Rect(Screen.width - Screen.width / 7.5f, Screen.height / 5, Screen.width / 8, Screen.height / 8);
+        this.starsRect4 = new Rect(Screen.width - Screen.width / 7.5f, Screen.height / 5, Screen.width / 8, Screen.height / 8);
+        this.starsRect5 = new Rect(Screen.width - Screen.width / 7.5f, Screen.height / 5, Screen.width / 8, Screen.height / 8);
+        this.starsRect6 = new Rect(Screen.width - Screen.width / 7.5f, Screen.height / 5, Screen.width / 8, Screen.height / 8);
     }
 
     public virtual void OnGUI()

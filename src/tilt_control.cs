@@ -102,13 +102,13 @@ public class tilt_control : MonoBehaviour
 
             // Sideways push is 15 times the tilt change, applied once per Update choice and then
             // cleared.
-            ezis_inair.rigidbody.velocity = (ezis_inair.rigidbody.velocity + ezis_inair.transform.right * (float)30 * ((lasttiltsides - tiltsides) / 2));
+            ezis_inair.rigidbody.velocity = (ezis_inair.rigidbody.velocity + ezis_inair.transform.right * 30 * ((lasttiltsides - tiltsides) / 2));
             direction = 0;
         }
         else
             if (direction == 2 && ezis_inair)
             {
-                ezis_inair.rigidbody.velocity = (ezis_inair.rigidbody.velocity + ezis_inair.transform.right * (float)30 * ((lasttiltsides - tiltsides) / 2));
+                ezis_inair.rigidbody.velocity = (ezis_inair.rigidbody.velocity + ezis_inair.transform.right * 30 * ((lasttiltsides - tiltsides) / 2));
                 direction = 0;
             }
             else
