@@ -23,16 +23,16 @@ public class BalloonParticleExplozion : MonoBehaviour
         // burst copy after 0.3 s, this object after 0.5 s, the particles after 2 s.
         if (explosion)
         {
-            var obj = (GameObject) Instantiate(explosion, transform.position, Quaternion.identity);
-            var exp2 = (GameObject) Instantiate(balloonExpl, transform.position, Quaternion.identity);
+            var particles = (GameObject) Instantiate(explosion, transform.position, Quaternion.identity);
+            var burst = (GameObject) Instantiate(balloonExpl, transform.position, Quaternion.identity);
             if (other)
             {
                 // Later entries before the object is gone spawn no second burst.
                 collider.enabled = false;
                 Destroy(balloon);
                 Destroy(gameObject, 0.5f);
-                Destroy(exp2, 0.3f);
-                Destroy(obj, 2);
+                Destroy(burst, 0.3f);
+                Destroy(particles, 2);
             }
         }
     }

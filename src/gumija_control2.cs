@@ -199,13 +199,13 @@ public class gumija_control2 : MonoBehaviour {
 		Transform pos = GameObject.Find ("Hedgehog").transform;
 		if (!GameObject.FindGameObjectWithTag ("trajBall"))
 			Instantiate (trajBall, pos.position, pos.rotation);
-		GameObject obj = GameObject.FindGameObjectWithTag ("trajBall");
-		obj.transform.position = GameObject.Find ("Hedgehog").transform.position;
-		obj.rigidbody.velocity = ezis.transform.parent.forward * (getSpeed () + attalums / 2);
-		obj.rigidbody.velocity -= ezis.transform.parent.right * getSpeed () / (10 - attalums);
+		GameObject ball = GameObject.FindGameObjectWithTag ("trajBall");
+		ball.transform.position = GameObject.Find ("Hedgehog").transform.position;
+		ball.rigidbody.velocity = ezis.transform.parent.forward * (getSpeed () + attalums / 2);
+		ball.rigidbody.velocity -= ezis.transform.parent.right * getSpeed () / (10 - attalums);
 		launchBall = false;
 		// The start velocity of the preview is kept for other scripts to read.
-		sakumAtrums = obj.rigidbody.velocity;
+		sakumAtrums = ball.rigidbody.velocity;
 	}
 	
 	public float maxSpeks;

@@ -37,20 +37,19 @@ public class trajektorija : MonoBehaviour {
 		// Texture scrolling
 		(GetComponent(typeof(LineRenderer)) as LineRenderer).materials[0].SetTextureOffset("_MainTex", new Vector2(offset,0));
 		
-		LineRenderer tmp = GetComponent(typeof(LineRenderer)) as LineRenderer;
+		LineRenderer line = GetComponent(typeof(LineRenderer)) as LineRenderer;
 		
 		// Curve
-		tmp.SetPosition(0, transform.position);
+		line.SetPosition(0, transform.position);
 		
 		// Points 1 and 3 sit between the ends and a midpoint raised by 10, forming a rough curve.
-		Vector3 vector1 = getMiddle(transform.position, myTarget.position, 10);
-		tmp.SetPosition(1, getMiddle(transform.position, vector1, 3));
+		Vector3 raisedMiddle = getMiddle(transform.position, myTarget.position, 10);
+		line.SetPosition(1, getMiddle(transform.position, raisedMiddle, 3));
 		
-		tmp.SetPosition(2, getMiddle(transform.position, myTarget.position, 10));
+		line.SetPosition(2, getMiddle(transform.position, myTarget.position, 10));
 		
-		Vector3 vector2 = getMiddle(transform.position, myTarget.position, 10);
-		tmp.SetPosition(3, getMiddle(vector2, myTarget.position, 3));
+		line.SetPosition(3, getMiddle(raisedMiddle, myTarget.position, 3));
 		
-		tmp.SetPosition(4, myTarget.position);
+		line.SetPosition(4, myTarget.position);
 	}
 }
