@@ -4,7 +4,7 @@
 /// other scripts read and set them while a level runs.
 /// </summary>
 [System.Serializable()]
-public class @GUI_elementi : UnityEngine.MonoBehaviour
+public class GUI_elementi : UnityEngine.MonoBehaviour
 {
 	public UnityEngine.Texture2D redbaloon;
 	public UnityEngine.Texture2D hedghehog;
