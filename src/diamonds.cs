@@ -47,10 +47,9 @@ using Boo.Lang.Runtime;
                     diamondID[Application.loadedLevel - 2] = "0";
                     // All 113 entries are written back with a trailing comma each, so the saved
                     // list must hold at least 113 entries or this throws.
-                    for (int i = 0; i < 113;)
+                    for (int i = 0; i < 113; i++)
                     {
                         diamondsString = RuntimeServices.op_Addition(diamondsString, RuntimeServices.op_Addition(diamondID[i], ","));
-                        i++;
                     }
                     PlayerPrefs.SetString("diamonds", diamondsString);
                     score_system.balooncount = 1;
