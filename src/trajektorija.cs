@@ -46,7 +46,7 @@ public class trajektorija : MonoBehaviour {
 		Vector3 raisedMiddle = getMiddle(transform.position, myTarget.position, 10);
 		line.SetPosition(1, getMiddle(transform.position, raisedMiddle, 3));
 		
-		line.SetPosition(2, getMiddle(transform.position, myTarget.position, 10));
+		line.SetPosition(2, raisedMiddle);
 		
 		line.SetPosition(3, getMiddle(raisedMiddle, myTarget.position, 3));
 		
